@@ -1,0 +1,9 @@
+namespace TELBEVAN.My
+{
+    /// <summary>
+    /// Holds nothing; product name and version are read through Info.
+    /// </summary>
+    internal class MyApplication
+    {
+    }
+}
