@@ -411,7 +411,7 @@ namespace TELBEVAN
 			}
 			private int getOctave()
 			{
-				return (this.PianoKey + 1) / 12;
+				return (this.PianoKey - 1) / 12;
 			}
 			public void SetPianoKey(EPianoKey aKey, int octave)
 			{
@@ -470,6 +470,7 @@ namespace TELBEVAN
 					case System.Windows.Forms.Keys.V:
 					case System.Windows.Forms.Keys.S:
 					case System.Windows.Forms.Keys.Z:
+					case System.Windows.Forms.Keys.K:
 					case System.Windows.Forms.Keys.G: return baseOctave + 1;
 					case System.Windows.Forms.Keys.E:
 					case System.Windows.Forms.Keys.Oemcomma:

@@ -8,7 +8,7 @@ namespace TELBEVAN
 {
     public partial class AnimationFrm
     {
-        private CPCSprite _currFrame;
+        private SpriteBase _currFrame;
         /// <summary>
         /// Static so the chosen sprites and rate survive closing and reopening the form: saved in
         /// FormClosed, restored when the list is filled.
@@ -31,7 +31,7 @@ namespace TELBEVAN
             foreach (SpriteBase s in SpriteSet.Current.ImageList)
             {
                 ListViewItem item = lvSprites.Items.Add(s.Name);
-                item.SubItems.Add(s is CPCSprite ? "Sprite" : "Loading");
+                item.SubItems.Add(s.Category);
                 item.SubItems.Add(s.Width.ToString() + "*" + s.Height.ToString());
                 item.Tag = s;
                 if (_selectedSprites.Contains(s))
@@ -49,14 +49,14 @@ namespace TELBEVAN
         private void Timer1_Tick(object sender, EventArgs e)
         {
             bool foundCurrFrame = false;
-            CPCSprite newFrame = null;
+            SpriteBase newFrame = null;
             // Walks the selection in list order; the item after the current frame becomes the next
             // one. With no current frame, the first item matches, so the second is shown.
             foreach (ListViewItem i in lvSprites.SelectedItems)
             {
                 if (foundCurrFrame)
                 {
-                    newFrame = (CPCSprite)i.Tag;
+                    newFrame = (SpriteBase)i.Tag;
                     break;
                 }
                 else if (i.Tag == _currFrame || _currFrame == null)
@@ -71,7 +71,7 @@ namespace TELBEVAN
                 // selected.
                 if (newFrame == null)
                 {
-                    newFrame = (CPCSprite)lvSprites.SelectedItems[0].Tag;
+                    newFrame = (SpriteBase)lvSprites.SelectedItems[0].Tag;
                 }
                 _currFrame = newFrame;
                 SpriteEditor1.SelectedSprite = _currFrame;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZallavoSideUtils;
 using System.Drawing;
 using System.Threading.Tasks;
 using System.Runtime.Serialization;

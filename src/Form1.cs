@@ -10,8 +10,7 @@ using System.Runtime.Serialization;
 using System.IO;
 using Microsoft.VisualBasic;
 using TELBEVAN.My;
-using static vb;
-using DraraVel.Networking;
+using static TELBEVAN.vb;
 
 namespace TELBEVAN
 {
@@ -43,14 +42,6 @@ namespace TELBEVAN
             SaveFileDialog1.Filter = ".TELBEVAN|*.TELBEVAN";
             OpenFileDialog1.DefaultExt = SaveFileDialog1.DefaultExt;
             OpenFileDialog1.Filter = SaveFileDialog1.Filter;
-
-            // Open file we are associated with or on command line
-            if (Environment.GetCommandLineArgs().Length > 1)
-            {
-                // Argument 0 is the program path, so index 1 is the first file passed; any further
-                // arguments are ignored. loadSpriteSet reports its own errors.
-                loadSpriteSet(Environment.GetCommandLineArgs()[1]);
-            }
 
             toolShowGridlines.Checked = My.MySettingsProperty.Settings.ShowGridLines;
             SpriteDesigner1.ShowGridlines = My.MySettingsProperty.Settings.ShowGridLines;
@@ -107,6 +98,15 @@ namespace TELBEVAN
                         );
                     }
                 );
+
+            // Open file we are associated with or on command line, once the sprite list can read the
+            // set it loads
+            if (Environment.GetCommandLineArgs().Length > 1)
+            {
+                // Argument 0 is the program path, so index 1 is the first file passed; any further
+                // arguments are ignored. loadSpriteSet reports its own errors.
+                loadSpriteSet(Environment.GetCommandLineArgs()[1]);
+            }
         }
 
         private void populateRecentFiles()

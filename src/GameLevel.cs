@@ -1,4 +1,5 @@
 using System;
+using Microsoft.VisualBasic;
 using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
@@ -159,6 +160,9 @@ namespace TELBEVAN
             this._width = newWid;
             this._height = newHeight;
             _tiles = new SpriteBase[_width * _height + 1];
+            // Undo and redo snapshots hold the old size, so they cannot be restored any more.
+            _undoLevels.Clear();
+            _redoLevels.Clear();
             // Loops over the old size. SetTile drops cells outside the new size, so shrinking
             // crops the right and bottom edges and growing leaves new cells empty.
             for (int x = 0, loopTo = levelClone.Width - 1; x <= loopTo; x++)

@@ -1,4 +1,5 @@
 using System;
+using Microsoft.VisualBasic;
 using System.Diagnostics;
 using System.Reflection;
 using System.Threading;

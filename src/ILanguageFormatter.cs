@@ -28,7 +28,7 @@ namespace TELBEVAN
             IDictionary<SpriteBase, int> spriteIndex;
 
             byte outOfRangeIndex = 0;
-            if (Properties.Settings.Default.ExportLevelSpritesUsingIndex)
+            if (My.MySettings.Default.ExportLevelSpritesUsingIndex)
             {
                 spriteIndex = SpriteSet.Current.ImageList.Select((spr, i) => new { sprite = spr, index = i }).ToDictionary(spr => spr.sprite, spr => spr.index);
                 // When indexing the whole sprite list, 0 is a real sprite, so 255 marks null or

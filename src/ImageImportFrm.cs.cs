@@ -64,7 +64,7 @@ namespace TELBEVAN
                 parameters.DitherType =
                     radOrderedDithering.Checked ?
                         ImageImportParameters.EDitherType.Ordered :
-                        ImageImportParameters.EDitherType.ErrorDiffusion;
+                        ImageImportParameters.EDitherType.Colour;
                 parameters.DitherWeight = trackDitherWeight.Value;
 
                 // This writes into the live sprite on every change; only Cancel's ink restore

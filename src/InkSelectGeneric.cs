@@ -327,7 +327,7 @@ namespace TELBEVAN
 				// column.
 				var subitem = withBlock.SubItems[2];
 				// Platforms other than CPC and C64 leave the description text unchanged.
-				if (SpriteSet.Current.TargetPlatform == EPlatform.CPC)
+				if (SpriteSet.Current.TargetPlatform == EPlatform.Amstrad_CPC)
 				{
 					if (lvi.i < 2)
 					{

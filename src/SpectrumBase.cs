@@ -239,7 +239,7 @@ namespace TELBEVAN
                     {
                         var thisBMP = bmps[xBlock, yBlock];
 
-                        var blockCols = thisBMP.ColorTableMostCommonFirst(specPalette);
+                        IEnumerable<Color> blockCols = thisBMP.ColorTableMostCommonFirst(specPalette);
                         if (!blockCols.Any())
                             blockCols = new Color[] { Color.Black };
 

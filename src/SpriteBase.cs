@@ -1,4 +1,5 @@
 using System;
+using Microsoft.VisualBasic;
 using System.Linq;
 using System.Collections.Generic;
 using System.Collections.Concurrent;
@@ -168,7 +169,8 @@ namespace TELBEVAN
 			{
 				// Snaps the point down to the corner of its attribute block. For example, with 4x8
 				// blocks, point (5,13) gives the rectangle (4,8,4,8). Without a block size or a
-				// point, the whole sprite is enumerated.
+				// point, the whole sprite is enumerated. A block at the edge is clipped to the
+				// sprite, for example a 21-row sprite's last 4x8 block holds rows 16 to 20.
 				var srcRects = AttributeBlockSize != null && inSameAttBlockAs != null
 					? new Rectangle(checked(inSameAttBlockAs.Value.X / AttributeBlockSize.Value.Width * AttributeBlockSize.Value.Width),
 					               checked(inSameAttBlockAs.Value.Y / AttributeBlockSize.Value.Height * AttributeBlockSize.Value.Height),
@@ -185,7 +187,7 @@ namespace TELBEVAN
 					}));
 				};
 
-				return iteratePixels(srcRects);
+				return iteratePixels(Rectangle.Intersect(srcRects, new Rectangle(0, 0, Width, Height)));
 			}
 		}
 
@@ -440,9 +442,9 @@ namespace TELBEVAN
 					byte sLeft = this.GetPixel(x, y);
 					byte sRight = this.GetPixel(x2, y);
 					bool fullRefreshReq = false;
-					base.SetPixel(x, y, sRight, ref fullRefreshReq);
+					this.SetPixel(x, y, sRight, ref fullRefreshReq);
 					fullRefreshReq = false;
-					base.SetPixel(x2, y, sLeft, ref fullRefreshReq);
+					this.SetPixel(x2, y, sLeft, ref fullRefreshReq);
 				}
 			}
 
@@ -463,9 +465,9 @@ namespace TELBEVAN
 					byte sTop = this.GetPixel(x, y);
 					byte sBot = this.GetPixel(x, y2);
 					bool fullRefreshReq = false;
-					base.SetPixel(x, y, sBot, ref fullRefreshReq);
+					this.SetPixel(x, y, sBot, ref fullRefreshReq);
 					fullRefreshReq = false;
-					base.SetPixel(x, y2, sTop, ref fullRefreshReq);
+					this.SetPixel(x, y2, sTop, ref fullRefreshReq);
 				}
 			}
 			var hdr = SpriteChangedEvent;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using static TELBEVAN.My.MyProject;
 using static TELBEVAN.My.MyProject.MyForms;
 using Microsoft.VisualBasic.CompilerServices;
-using MyLibrary;
 using vb = Microsoft.VisualBasic.Interaction;
 using System.Runtime.CompilerServices;
 
@@ -155,7 +154,7 @@ namespace TELBEVAN
                 foreach (var sprite in value)
                 {
                     var ed = new SpriteEditor();
-                    ed.TransparencyMode = btnToggleOnionComposite.Checked ? ETransparencyMode.Onion : ETransparencyMode.Composite;
+                    ed.TransparencyMode = btnToggleOnionComposite.Checked ? ETransparencyMode.OnionSkin : ETransparencyMode.Composition;
                     ed.Margin = new Padding(0);
                     ed.SelectedSprite = sprite;
                     ed.Dock = DockStyle.Fill;
@@ -561,7 +560,7 @@ namespace TELBEVAN
 
         private void btnToggleOnionComposite_Click(object sender, EventArgs e)
         {
-            _spriteEditors.ForEach(ed => ed.TransparencyMode = btnToggleOnionComposite.Checked ? ETransparencyMode.Onion : ETransparencyMode.Composite);
+            _spriteEditors.ForEach(ed => ed.TransparencyMode = btnToggleOnionComposite.Checked ? ETransparencyMode.OnionSkin : ETransparencyMode.Composition);
             Refresh();
         }
 
@@ -614,9 +613,13 @@ namespace TELBEVAN
                 // remove all up to a certain value
                 while (menuBackgroundImgSelect.DropDownItems.Count > 4)
                     menuBackgroundImgSelect.DropDownItems.RemoveAt(4);
+                _menuFullBuildPending = true;
             }
             else
             {
+                // a full rebuild still under way lists this sprite too; a new token would stop it
+                if (_menuFullBuildPending)
+                    return;
                 // remove just the sprite in question, and remember its index
                 var spritemenu = menuBackgroundImgSelect.DropDownItems.Cast<ToolStripItem>().FirstOrDefault(tsi => tsi.Tag == justThisSprite);
                 firstMenu = menuBackgroundImgSelect.DropDownItems.IndexOf(spritemenu);
@@ -672,6 +675,7 @@ namespace TELBEVAN
              {
                  if (_menuBuildToken == token)
                  {
+                     _menuFullBuildPending = false;
                      foreach (var menuItem in btns)
                      {
                          if (firstMenu > 0)
@@ -760,5 +764,6 @@ namespace TELBEVAN
         private SpriteBase _backgroundImgSprite;
         private Image _hiddenBackgroundImage;
         private object _menuBuildToken;
+        private bool _menuFullBuildPending;
     }
 }

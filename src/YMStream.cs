@@ -46,7 +46,7 @@ namespace TELBEVAN
             _frequency = 50;
             try
             {
-                string content = Computer.FileSystem.ReadAllText(ymFileName);
+                string content = My.Computer.FileSystem.ReadAllText(ymFileName);
                 string extractedFile;
                 string arguments;
                 byte[] data;
@@ -57,7 +57,7 @@ namespace TELBEVAN
                     // The extracted file's name is assumed to be the archive's own name with "5"
                     // added. A leftover copy is deleted first so that a stale file is never read.
                     extractedFile = Path.GetTempPath() + Path.GetFileName(ymFileName) + "5";
-                    if (Computer.FileSystem.FileExists(extractedFile))
+                    if (My.Computer.FileSystem.FileExists(extractedFile))
                     {
                         File.Delete(extractedFile);
                     }
@@ -66,12 +66,12 @@ namespace TELBEVAN
                     {
                         WindowStyle = ProcessWindowStyle.Normal
                     }).WaitForExit();
-                    data = Computer.FileSystem.ReadAllBytes(extractedFile);
+                    data = My.Computer.FileSystem.ReadAllBytes(extractedFile);
                     File.Delete(extractedFile);
                 }
                 else
                 {
-                    data = Computer.FileSystem.ReadAllBytes(ymFileName);
+                    data = My.Computer.FileSystem.ReadAllBytes(ymFileName);
                 }
                 // Bit 0 of byte 19 marks interleaved data, but any non-zero value in the byte is
                 // treated as interleaved here.
@@ -178,6 +178,11 @@ namespace TELBEVAN
                         // Each channel's tone period is little-endian in registers 2n and 2n+1.
                         // Example: registers 0x1C and 0x01 give 284.
                         int tonePeriod = current[channel * 2 + 1] * 256 + current[channel * 2];
+                        // The chip plays period 0 as 1, and the emulation divides by the period.
+                        if (tonePeriod == 0)
+                        {
+                            tonePeriod = 1;
+                        }
                         int volume = current[channel + 8] & 15;
                         int shape;
                         // Bit 4 of a volume register switches that channel to the shared envelope
