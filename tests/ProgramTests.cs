@@ -71,6 +71,7 @@ public class ProgramTests
     public void ClosingTheEditorSavesRecentFilesAndGridlines()
     {
         var file = Path.Combine(Path.GetTempPath(), "Recent.TELBEVAN");
+        new AmstradSpriteSet();
         using (var frm = new Form1())
         {
             frm.toolShowGridlines.Checked = false;
