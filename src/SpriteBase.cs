@@ -358,6 +358,17 @@ namespace TELBEVAN
 		/// </summary>
 		public virtual void SetPixel(int x, int y, byte pen, [System.Runtime.InteropServices.Optional, System.Runtime.InteropServices.DefaultParameterValue(false)] ref bool fullRefreshReq)
 		{
+			setPixelNoRules(x, y, pen);
+		}
+
+		/// <summary>
+		/// SpriteBase's own write, without the colour-clash repair that subclasses add to SetPixel.
+		/// Flips, pans and CopyPixelsFrom move pixels through it, because repairing a cell whose
+		/// pixels are only half moved would recolour pixels not moved yet; reapplyRules then
+		/// repairs each cell once the move is done.
+		/// </summary>
+		private void setPixelNoRules(int x, int y, byte pen)
+		{
 			if ((x < Width) && y < Height && x >= 0 && y >= 0)
 			{
 				pixels[x + y * Width] = pen;
@@ -431,6 +442,24 @@ namespace TELBEVAN
 			}
 		}
 
+		/// <summary>
+		/// Runs every pixel through SetPixel again, so that cells left with too many inks by a move
+		/// are repaired; a cell that keeps its platform's rules is left as it is.
+		/// </summary>
+		private void reapplyRules()
+		{
+			if (AttributeBlockSize == null)
+				return;
+			for (int y = 0; y < Height; y++)
+			{
+				for (int x = 0; x < Width; x++)
+				{
+					bool fullRefreshReq = false;
+					this.SetPixel(x, y, GetPixel(x, y), ref fullRefreshReq);
+				}
+			}
+		}
+
 		public void FlipHorizontal()
 		{
 			CreateUndoPoint();
@@ -441,13 +470,12 @@ namespace TELBEVAN
 				{
 					byte sLeft = this.GetPixel(x, y);
 					byte sRight = this.GetPixel(x2, y);
-					bool fullRefreshReq = false;
-					this.SetPixel(x, y, sRight, ref fullRefreshReq);
-					fullRefreshReq = false;
-					this.SetPixel(x2, y, sLeft, ref fullRefreshReq);
+					setPixelNoRules(x, y, sRight);
+					setPixelNoRules(x2, y, sLeft);
 				}
 			}
 
+			reapplyRules();
 			var hdr = SpriteChangedEvent;
 			if (hdr != null)
 				hdr();
@@ -464,12 +492,11 @@ namespace TELBEVAN
 				{
 					byte sTop = this.GetPixel(x, y);
 					byte sBot = this.GetPixel(x, y2);
-					bool fullRefreshReq = false;
-					this.SetPixel(x, y, sBot, ref fullRefreshReq);
-					fullRefreshReq = false;
-					this.SetPixel(x, y2, sTop, ref fullRefreshReq);
+					setPixelNoRules(x, y, sBot);
+					setPixelNoRules(x, y2, sTop);
 				}
 			}
+			reapplyRules();
 			var hdr = SpriteChangedEvent;
 			if (hdr != null)
 				hdr();
@@ -484,11 +511,11 @@ namespace TELBEVAN
 				// 0 keeps its old value, so it ends up duplicated.
 				for (int x = Width - 1; x >= 1; x--)
 				{
-					bool fullRefreshReq = false;
-					this.SetPixel(x, y, GetPixel(x - 1, y), ref fullRefreshReq);
+					setPixelNoRules(x, y, GetPixel(x - 1, y));
 				}
 			}
 
+			reapplyRules();
 			var hdr = SpriteChangedEvent;
 			if (hdr != null)
 				hdr();
@@ -502,11 +529,11 @@ namespace TELBEVAN
 				// Runs left to right for the same reason. The last column keeps its old value.
 				for (int x = 0; x <= (Width - 2); x++)
 				{
-					bool fullRefreshReq = false;
-					this.SetPixel(x, y, GetPixel(x + 1, y), ref fullRefreshReq);
+					setPixelNoRules(x, y, GetPixel(x + 1, y));
 				}
 			}
 
+			reapplyRules();
 			var hdr = SpriteChangedEvent;
 			if (hdr != null)
 				hdr();
@@ -519,11 +546,11 @@ namespace TELBEVAN
 			{
 				for (int y = 0; y <= (Height - 2); y++)
 				{
-					bool fullRefreshReq = false;
-					this.SetPixel(x, y, this.GetPixel(x, y + 1), ref fullRefreshReq);
+					setPixelNoRules(x, y, this.GetPixel(x, y + 1));
 				}
 			}
 
+			reapplyRules();
 			var hdr = SpriteChangedEvent;
 			if (hdr != null)
 				hdr();
@@ -536,11 +563,11 @@ namespace TELBEVAN
 			{
 				for (int y = Height - 1; y >= 1; y--)
 				{
-					bool fullRefreshReq = false;
-					this.SetPixel(x, y, this.GetPixel(x, y - 1), ref fullRefreshReq);
+					setPixelNoRules(x, y, this.GetPixel(x, y - 1));
 				}
 			}
 
+			reapplyRules();
 			var hdr = SpriteChangedEvent;
 			if (hdr != null)
 				hdr();
@@ -565,10 +592,7 @@ namespace TELBEVAN
 			if (Width == src.Width && Height == src.Height)
 			{
 				foreach (var px in src[null])
-				{
-					bool fullRefreshReq = false;
-					this.SetPixel(px.Location.X, px.Location.Y, px.Ink, ref fullRefreshReq);
-				}
+					setPixelNoRules(px.Location.X, px.Location.Y, px.Ink);
 			}
 		}
 

@@ -129,10 +129,11 @@ public class SpriteSetTests
     public void OutputHoldsSpritesLevelsAndHonoursTheSetsToggles()
     {
         var set = cpcSet();
+        TELBEVAN.My.MySettings.Default.ExportLevelSpritesUsingIndex = true;
         set.SetFormatterType(typeof(AmstradSpriteSet.AmstradMaxamFormatter));
         var plain = set.GenerateAssembly();
         Assert.Equal(new[] { "Sprites", "Compiled Sprites", "Levels" }, plain.Keys);
-        // Tiles are numbered by the whole sprite list by default, 255 marking an empty one.
+        // Tiles numbered by the whole sprite list, 255 marking an empty one.
         Assert.Contains(".Level1\r\ndefb &FF,&00; line 0", plain["Levels"]);
 
         set.OutputSpriteDimensions = true;

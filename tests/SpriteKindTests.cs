@@ -1,0 +1,310 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using TELBEVAN;
+using TELBEVAN.PlatformProviders;
+using Xunit;
+
+public class SpriteKindTests
+{
+    /// <summary>
+    /// Answers the modal dialogs that the next call opens, one answer a dialog, in order: a timer
+    /// finds each new visible form and hands it to the next answer.
+    /// </summary>
+    static void Answer(params Action<Form>[] answers)
+    {
+        var queue = new Queue<Action<Form>>(answers);
+        var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+        var timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            var frm = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !seen.Contains(f));
+            if (frm == null)
+                return;
+            seen.Add(frm);
+            queue.Dequeue()(frm);
+            if (queue.Count == 0)
+                timer.Stop();
+        };
+        timer.Start();
+    }
+
+    static Action<Form> Reply(DialogResult result) => f => f.DialogResult = result;
+
+    static SpriteBase NewItem<TForm>(Action<TForm> fill) where TForm : Form
+    {
+        Answer(f => { fill((TForm)f); f.DialogResult = DialogResult.OK; });
+        var spr = SpriteSet.Current.ShowNewSpriteDialog();
+        if (spr != null)
+            SpriteSet.Current.ImageList.Add(spr);
+        return spr;
+    }
+
+    [Fact]
+    public void NewCpcItemsAreWrittenWithMaskTableAndCompiledSprites()
+    {
+        var set = new AmstradSpriteSet { Mode = EMode.Mode1 };
+        set.SetFormatterType(typeof(AmstradSpriteSet.AmstradMaxamFormatter));
+        var spr = (CPCSprite)NewItem<NewAmstradSpriteFrm>(f =>
+        {
+            f.CtrlSpriteProperties1.txtWidth.Text = "8";
+            f.CtrlSpriteProperties1.txtHeight.Text = "2";
+            f.CtrlSpriteProperties1.chkIncludeInLevels.Checked = true;
+            f.CtrlSpriteProperties1.radVertMirror.Checked = true;
+            f.radMaskSeparate.Checked = true;
+            f.chkAlign256.Checked = true;
+        });
+        var screen = NewItem<NewAmstradSpriteFrm>(f => f.radLoadingScreen.Checked = true);
+        var plus = NewItem<NewAmstradSpriteFrm>(f => f.radPlusSprite.Checked = true);
+
+        Assert.Equal(new[] { 8, 2 }, new[] { spr.Width, spr.Height });
+        Assert.True(spr.MaskDataInline && spr.UseInLevelDesigner && spr.GenerateVerticalMirror && spr.Align256);
+        Assert.False(spr.GenerateHorizontalMirror);
+        Assert.Equal("Sprite1", spr.Name);
+        Assert.Equal(new[] { 320, 200 }, new[] { screen.Width, screen.Height });
+        Assert.IsType<CPCLoadingScreen>(screen);
+        Assert.IsType<CPCPlusSprite>(plus);
+        Assert.Equal(4, spr.PenColours.Count(kvp => kvp.Key != 255));
+
+        var output = SpriteSet.Current.GenerateAssembly();
+        Assert.Contains("maskLookupTable", output["Sprites"]);
+        Assert.Contains("align 256", output["Sprites"]);
+        Assert.Contains(".Sprite1", output["Compiled Sprites"]);
+        Assert.Contains("Loading Screens", output.Keys);
+        Assert.Contains("Hardware Sprites", output.Keys);
+    }
+
+    [Theory]
+    [InlineData(false, "24", 24, 24)]
+    [InlineData(true, "24", 256, 192)]
+    public void NewSpectrumItems(bool loadingScreen, string defaultWidth, int width, int height)
+    {
+        new SpectrumSpriteSet();
+        var spr = NewItem<newSpriteZXSpectrumForm>(f =>
+        {
+            Assert.Equal(defaultWidth, f.CtrlSpriteProperties1.txtWidth.Text);
+            f.chkTransparent.Checked = true;
+            f.radLoadingScreen.Checked = loadingScreen;
+        });
+        Assert.Equal(new[] { width, height }, new[] { spr.Width, spr.Height });
+        Assert.Equal(loadingScreen, spr is SpectrumLoadingScreen);
+        Assert.Equal(!loadingScreen, (spr as SpectrumSprite)?.MaskDataInline ?? false);
+        Assert.Contains(spr.Name, SpriteSet.Current.GenerateAssembly()[spr.Category]);
+    }
+
+    [Fact]
+    public void NewC64ItemsRoundBitmapWidthAndMakeFixedSizeSprite()
+    {
+        new C64SpriteSet();
+        var bitmap = NewItem<newSpriteC64Frm>(f => { f.CtrlSpriteProperties1.txtWidth.Text = "10"; f.CtrlSpriteProperties1.txtHeight.Text = "8"; });
+        var sprite = NewItem<newSpriteC64Frm>(f => f.radSprite.Checked = true);
+
+        Assert.IsType<C64BitmapMC>(bitmap);
+        Assert.Equal(12, bitmap.Width);
+        Assert.IsType<C64SpriteMC>(sprite);
+        Assert.Equal(new[] { 12, 21 }, new[] { sprite.Width, sprite.Height });
+        Assert.Equal(2f, sprite.PixelAspectRatioWidth);
+        var output = SpriteSet.Current.GenerateAssembly()["Sprites"];
+        // 21 rows of 3 empty bytes, then the colour byte.
+        Assert.Equal(21, output.Split('\n').Count(l => l.StartsWith(".byte $00,$00,$00")));
+        Assert.Contains(sprite.Name + "Colour", output);
+    }
+
+    [Theory]
+    [InlineData("14", DialogResult.Yes, 16, "Renamed")]
+    [InlineData("4", DialogResult.Yes, 4, "Renamed")]
+    [InlineData("4", DialogResult.No, 8, "Sprite1")]
+    public void EditAsksBeforeShrinking(string newWidth, DialogResult answer, int expectedWidth, string expectedName)
+    {
+        new C64SpriteSet();
+        var spr = new C64BitmapMC(8, 8) { Name = "Sprite1" };
+        var answers = new List<Action<Form>> { f =>
+        {
+            var frm = (newSpriteC64Frm)f;
+            Assert.Equal("8", frm.CtrlSpriteProperties1.txtWidth.Text);
+            frm.CtrlSpriteProperties1.txtWidth.Text = newWidth;
+            frm.CtrlSpriteProperties1.txtName.Text = "Renamed";
+            frm.CtrlSpriteProperties1.radHorizMirror.Checked = true;
+            frm.DialogResult = DialogResult.OK;
+        } };
+        if (int.Parse(newWidth) < 8)
+            answers.Add(Reply(answer)); // only shrinking asks
+        Answer(answers.ToArray());
+        spr.ShowEditForm();
+        Assert.Equal(expectedWidth, spr.Width);
+        Assert.Equal(expectedName, spr.Name);
+        Assert.Equal(expectedName == "Renamed", spr.GenerateHorizontalMirror);
+    }
+
+    [Fact]
+    public void ListDuplicatesDeletesAndDragReordersTheSet()
+    {
+        new AmstradSpriteSet();
+        var sprites = Enumerable.Range(1, 3).Select(i => new CPCSprite(4, 4) { Name = "S" + i, MaskDataInline = true }).ToList();
+        SpriteSet.Current.ImageList.AddRange(sprites);
+        var list = new TELBEVANListView();
+        var host = new Form();
+        host.Controls.Add(list);
+        host.Show(); // the list reports selections once it has a window
+        list.Initialize(() => SpriteSet.Current.ImageList, () => null,
+            order => { SpriteSet.Current.ImageList.Clear(); SpriteSet.Current.ImageList.AddRange(order.OfType<SpriteBase>()); });
+        Func<string> names = () => string.Join(",", SpriteSet.Current.ImageList.Select(s => s.Name));
+
+        list.lvSprites.Items[0].Selected = true;
+        list.btnSpriteCopy.PerformClick();
+        Assert.Equal("S1,S1_COPY,S2,S3", names());
+        Assert.True(((CPCSprite)SpriteSet.Current.ImageList[1]).MaskDataInline);
+
+        list.lvSprites.MoveItems(new ArrayList { list.lvSprites.Items[0] }, 4);
+        Assert.Equal("S1_COPY,S2,S3,S1", names());
+
+        list.lvSprites.Items.Cast<ListViewItem>().ToList().ForEach(lvi => lvi.Selected = lvi.Text == "S2");
+        Answer(Reply(DialogResult.Yes));
+        list.btnSpriteDelete.PerformClick();
+        Assert.Equal("S1_COPY,S3,S1", names());
+        Assert.Equal(3, list.lvSprites.Items.Count);
+        host.Close();
+    }
+
+    [Theory]
+    [InlineData(new[] { 2 }, 0, "C,A,B,D")]
+    [InlineData(new[] { 0 }, 3, "B,C,A,D")]
+    [InlineData(new[] { 1, 3 }, 0, "B,D,A,C")]
+    [InlineData(new[] { 1 }, 1, "A,B,C,D")]
+    public void DroppedRowsMoveBeforeTheInsertionPoint(int[] dragged, int insertAt, string expected)
+    {
+        var lv = new ListViewReorderable();
+        foreach (var s in new[] { "A", "B", "C", "D" })
+            lv.Items.Add(s);
+        int? raisedAt = null;
+        lv.ItemsReordered += (items, newIndex) => raisedAt = newIndex;
+        lv.MoveItems(new ArrayList(dragged.Select(i => lv.Items[i]).ToArray()), insertAt);
+        Assert.Equal(expected, string.Join(",", lv.Items.Cast<ListViewItem>().Select(i => i.Text)));
+        Assert.Equal(lv.Items.Cast<ListViewItem>().First(i => i.Selected).Index, raisedAt);
+    }
+
+    [Fact]
+    public void SpectrumLoadingScreenIsA6912ByteScreen()
+    {
+        new SpectrumSpriteSet();
+        var scr = new SpectrumLoadingScreen();
+        bool refresh = false;
+        scr.SetPixel(0, 1, 9, ref refresh);
+        var bytes = scr.RowOutputOrder().SelectMany(scr.GenerateLineScreenBytes)
+            .Concat(scr.GenerateAttributeBlockBytes().First().Value.SelectMany(r => r)).ToArray();
+        Assert.Equal(6912, bytes.Length);
+        // Row 1 is the second row of the first character cell, 256 bytes into the screen.
+        Assert.Equal(0x80, bytes[256]);
+    }
+
+    [Theory]
+    [InlineData(typeof(AmstradSpriteSet))]
+    [InlineData(typeof(SpectrumSpriteSet))]
+    [InlineData(typeof(C64SpriteSet))]
+    public void AnimationPreviewCyclesTheSelectedSprites(Type setType)
+    {
+        var set = (SpriteSet)Activator.CreateInstance(setType);
+        var a = set is C64SpriteSet ? (SpriteBase)new C64SpriteMC() : set is SpectrumSpriteSet ? new SpectrumSprite(8, 8) : new CPCSprite(8, 8);
+        var b = (SpriteBase)a.MakeCopy(false);
+        var c = (SpriteBase)a.MakeCopy(false);
+        set.ImageList.AddRange(new[] { a, b, c });
+
+        var frm = new AnimationFrm();
+        frm.lvSprites.Items[0].Selected = true;
+        frm.lvSprites.Items[2].Selected = true;
+        frm.tbSpeed.Value = 25;
+        Assert.Equal(40, frm.Timer1.Interval);
+        var shown = new List<SpriteBase>();
+        var watch = new Timer { Interval = 10 };
+        watch.Tick += (s, e) =>
+        {
+            var cur = frm.SpriteEditor1.SelectedSprite;
+            if (cur != null && (shown.Count == 0 || shown.Last() != cur))
+                shown.Add(cur);
+            if (shown.Count >= 4)
+                frm.Close();
+        };
+        watch.Start();
+        frm.ShowDialog();
+        watch.Stop();
+        Assert.Equal(new[] { a, c, a, c }.Skip(shown[0] == a ? 0 : 1).Take(3), shown.Take(3));
+    }
+
+    [Fact]
+    public void KindsSurviveSaveAndOpen()
+    {
+        var set = new AmstradSpriteSet { Mode = EMode.Mode2Spectrum };
+        set.ImageList.Add(new CPCSprite(6, 3) { MaskDataInline = true });
+        set.ImageList.Add(new CPCLoadingScreen(EMode.Mode2Spectrum));
+        SpriteSet.FromXML(set.toXML());
+        var loaded = SpriteSet.Current.ImageList;
+        Assert.True(((CPCSprite)loaded[0]).MaskDataInline);
+        Assert.Equal(new[] { 6, 3, 640, 200 }, new[] { loaded[0].Width, loaded[0].Height, loaded[1].Width, loaded[1].Height });
+        Assert.Equal("Loading Screens", loaded[1].Category);
+    }
+
+    /// <summary>
+    /// Row 0 holds pens 1, 0, 2, 3, 255, 1, 0, 0: 255 is transparent (written as pen 0), and with
+    /// inline masks each screen byte follows its mask, whose bits stay set only under pen 255.
+    /// </summary>
+    [Theory]
+    [InlineData(EMode.Mode0, "80 4C 40 00", "00 80 00 4C AA 40 00 00")]
+    [InlineData(EMode.Mode1, "93 40", "00 93 88 40")]
+    [InlineData(EMode.Mode2Spectrum, "B4", "08 B4")]
+    public void CpcModePackingAndInlineMasks(EMode mode, string screenBytes, string inlineBytes)
+    {
+        new AmstradSpriteSet { Mode = mode };
+        var spr = new CPCSprite(8, 1);
+        bool refresh = false;
+        var pens = new byte[] { 1, 0, 2, 3, 255, 1, 0, 0 };
+        for (int x = 0; x < 8; x++)
+            spr.SetPixel(x, 0, pens[x], ref refresh);
+        Func<byte[], string> hex = b => string.Join(" ", b.Select(v => v.ToString("X2")));
+
+        Assert.Equal(screenBytes, hex(spr.GenerateLineScreenBytes(0)));
+        spr.MaskDataInline = true;
+        Assert.Equal(inlineBytes, hex(spr.GenerateLineScreenBytes(0)));
+        Assert.Contains(spr.PenColours, kvp => kvp.Key == 255);
+    }
+
+    [Theory]
+    [InlineData(EMode.Mode0, 160)]
+    [InlineData(EMode.Mode1, 320)]
+    [InlineData(EMode.Mode2Spectrum, 640)]
+    public void CpcLoadingScreenIsTheScreenInMemoryOrder(EMode mode, int width)
+    {
+        new AmstradSpriteSet { Mode = mode };
+        var scr = new CPCLoadingScreen(mode);
+        var order = scr.RowOutputOrder().ToList();
+        Assert.Equal(width, scr.Width);
+        Assert.Equal(80, scr.GenerateLineScreenBytes(0).Length);
+        // Row y lives at &C000 + (y % 8) * &800 + (y / 8) * 80.
+        Assert.Equal(new[] { 0, 8, 16 }, order.Take(3));
+        Assert.Equal(new[] { 192, 1 }, order.Skip(24).Take(2));
+        Assert.Equal(Enumerable.Range(0, 200), order.OrderBy(y => y));
+    }
+
+    [Fact]
+    public void C64SpriteKeepsOneOwnColourAndPacksBitPairs()
+    {
+        new C64SpriteSet();
+        var spr = new C64SpriteMC();
+        bool refresh = false;
+        spr.SetPixel(0, 0, 5, ref refresh);
+        spr.SetPixel(1, 0, 7, ref refresh);
+        spr.SetPixel(3, 0, 1, ref refresh);
+        spr.SetPixel(2, 0, 0, ref refresh);
+        spr.SetPixel(3, 0, 255, ref refresh);
+        spr.SetPixel(4, 0, 1, ref refresh);
+
+        Assert.True(refresh);
+        Assert.Equal(7, spr.GetPixel(0, 0));
+        Assert.Equal(2, spr.GetPixel(3, 0));
+        // Own colour 10, shared colour 1 01, transparent 00, shared colour 2 11.
+        Assert.Equal(new byte[] { 0xA4, 0xC0, 0x00 }, spr.GenerateLineScreenBytes(0));
+        Assert.Equal(new byte[] { 0, 0, 0 }, spr.GenerateLineScreenBytes(20));
+        Assert.Equal(SpriteSet.Current.Inks[7], spr.GenerateAttributeBlockBytes()["Colour"].Single().Single());
+    }
+}
