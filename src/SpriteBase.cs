@@ -755,7 +755,9 @@ namespace TELBEVAN
 				var newimg = new Bitmap(w, h);
 				var imgGraph = Graphics.FromImage(newimg);
 				imgGraph.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
-				imgGraph.DrawImage(img, new Rectangle(0, 0, w, h), new Rectangle(0, 0, img.Width, img.Height), GraphicsUnit.Pixel);
+				// The whole picture is scaled into the new size (the source-rectangle form leaves one
+				// dimension unscaled under Mono's drawing library when the other already matches).
+				imgGraph.DrawImage(img, new Rectangle(0, 0, w, h));
 				var f = new Form();
 				var pb = new PictureBox();
 				pb.Image = newimg;

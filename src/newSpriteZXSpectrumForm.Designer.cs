@@ -54,7 +54,7 @@ namespace TELBEVAN
             this.CtrlSpriteProperties1.Size = new Size(0x1e1, 0x87);
             this.CtrlSpriteProperties1.TabIndex = 0;
             // radSprite
-            this.radSprite.AutoSize = true;
+            this.radSprite.AutoSize = false;
             this.radSprite.Checked = true;
             this.radSprite.Location = new Point(6, 0x13);
             this.radSprite.Name = "radSprite";
@@ -65,7 +65,7 @@ namespace TELBEVAN
             this.ToolTip1.SetToolTip(this.radSprite, "Rows will be written sequentially from top to bottom");
             this.radSprite.UseVisualStyleBackColor = true;
             // radLoadingScreen
-            this.radLoadingScreen.AutoSize = true;
+            this.radLoadingScreen.AutoSize = false;
             this.radLoadingScreen.Location = new Point(0x40, 0x13);
             this.radLoadingScreen.Name = "radLoadingScreen";
             this.radLoadingScreen.Size = new Size(100, 17);
@@ -75,7 +75,7 @@ namespace TELBEVAN
             this.radLoadingScreen.UseVisualStyleBackColor = true;
             this.radLoadingScreen.CheckedChanged += new System.EventHandler(this.radLoadingScreen_CheckedChanged);
             // chkTransparent
-            this.chkTransparent.AutoSize = true;
+            this.chkTransparent.AutoSize = false;
             this.chkTransparent.Location = new Point(0xb8, 0x13);
             this.chkTransparent.Name = "chkTransparent";
             this.chkTransparent.Size = new Size(90, 17);
