@@ -363,9 +363,8 @@ namespace TELBEVAN
 
 		/// <summary>
 		/// SpriteBase's own write, without the colour-clash repair that subclasses add to SetPixel.
-		/// Flips, pans and CopyPixelsFrom move pixels through it, because repairing a cell whose
-		/// pixels are only half moved would recolour pixels not moved yet; reapplyRules then
-		/// repairs each cell once the move is done.
+		/// The flips swap pixels through it, because repairing a cell whose pixels are only half
+		/// swapped would recolour pixels not swapped yet.
 		/// </summary>
 		private void setPixelNoRules(int x, int y, byte pen)
 		{
@@ -442,24 +441,6 @@ namespace TELBEVAN
 			}
 		}
 
-		/// <summary>
-		/// Runs every pixel through SetPixel again, so that cells left with too many inks by a move
-		/// are repaired; a cell that keeps its platform's rules is left as it is.
-		/// </summary>
-		private void reapplyRules()
-		{
-			if (AttributeBlockSize == null)
-				return;
-			for (int y = 0; y < Height; y++)
-			{
-				for (int x = 0; x < Width; x++)
-				{
-					bool fullRefreshReq = false;
-					this.SetPixel(x, y, GetPixel(x, y), ref fullRefreshReq);
-				}
-			}
-		}
-
 		public void FlipHorizontal()
 		{
 			CreateUndoPoint();
@@ -475,7 +456,6 @@ namespace TELBEVAN
 				}
 			}
 
-			reapplyRules();
 			var hdr = SpriteChangedEvent;
 			if (hdr != null)
 				hdr();
@@ -496,7 +476,6 @@ namespace TELBEVAN
 					setPixelNoRules(x, y2, sTop);
 				}
 			}
-			reapplyRules();
 			var hdr = SpriteChangedEvent;
 			if (hdr != null)
 				hdr();
@@ -511,11 +490,11 @@ namespace TELBEVAN
 				// 0 keeps its old value, so it ends up duplicated.
 				for (int x = Width - 1; x >= 1; x--)
 				{
-					setPixelNoRules(x, y, GetPixel(x - 1, y));
+					bool fullRefreshReq = false;
+					this.SetPixel(x, y, GetPixel(x - 1, y), ref fullRefreshReq);
 				}
 			}
 
-			reapplyRules();
 			var hdr = SpriteChangedEvent;
 			if (hdr != null)
 				hdr();
@@ -529,11 +508,11 @@ namespace TELBEVAN
 				// Runs left to right for the same reason. The last column keeps its old value.
 				for (int x = 0; x <= (Width - 2); x++)
 				{
-					setPixelNoRules(x, y, GetPixel(x + 1, y));
+					bool fullRefreshReq = false;
+					this.SetPixel(x, y, GetPixel(x + 1, y), ref fullRefreshReq);
 				}
 			}
 
-			reapplyRules();
 			var hdr = SpriteChangedEvent;
 			if (hdr != null)
 				hdr();
@@ -546,11 +525,11 @@ namespace TELBEVAN
 			{
 				for (int y = 0; y <= (Height - 2); y++)
 				{
-					setPixelNoRules(x, y, this.GetPixel(x, y + 1));
+					bool fullRefreshReq = false;
+					this.SetPixel(x, y, this.GetPixel(x, y + 1), ref fullRefreshReq);
 				}
 			}
 
-			reapplyRules();
 			var hdr = SpriteChangedEvent;
 			if (hdr != null)
 				hdr();
@@ -563,11 +542,11 @@ namespace TELBEVAN
 			{
 				for (int y = Height - 1; y >= 1; y--)
 				{
-					setPixelNoRules(x, y, this.GetPixel(x, y - 1));
+					bool fullRefreshReq = false;
+					this.SetPixel(x, y, this.GetPixel(x, y - 1), ref fullRefreshReq);
 				}
 			}
 
-			reapplyRules();
 			var hdr = SpriteChangedEvent;
 			if (hdr != null)
 				hdr();
@@ -592,7 +571,10 @@ namespace TELBEVAN
 			if (Width == src.Width && Height == src.Height)
 			{
 				foreach (var px in src[null])
-					setPixelNoRules(px.Location.X, px.Location.Y, px.Ink);
+				{
+					bool fullRefreshReq = false;
+					this.SetPixel(px.Location.X, px.Location.Y, px.Ink, ref fullRefreshReq);
+				}
 			}
 		}
 
