@@ -22,10 +22,9 @@ namespace TELBEVAN
         {
             var releaseFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "releaselog.txt");
             // The release log is rewritten from the embedded resource on every click, then opened
-            // with whichever program the shell associates with .txt files. It is handed over as a
-            // file:// address, as the help page is, which Mono's shell hand-off also takes.
+            // with whichever program Windows associates with .txt files.
             My.Computer.FileSystem.WriteAllText(releaseFile, My.Resources.Resources.ReleaseLog, false);
-            System.Diagnostics.Process.Start(new Uri(releaseFile).AbsoluteUri);
+            vb.OpenWithShell(releaseFile);
         }
     }
 }

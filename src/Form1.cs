@@ -423,7 +423,7 @@ namespace TELBEVAN
             Image img = null;
             try
             {
-                img = Clipboard.GetImage();
+                img = ClipboardImage();
             }
             catch (Exception exc)
             {
@@ -504,7 +504,7 @@ namespace TELBEVAN
 
         private void Form1_HelpRequested(object sender, HelpEventArgs hlpevent)
         {
-            Process.Start("file://" + (Application.StartupPath + @"\AmspriteHelp.htm").Replace(@"\", "/"));
+            OpenWithShell("file://" + (Application.StartupPath + @"\AmspriteHelp.htm").Replace(@"\", "/"));
         }
 
         private void btnLevelDesigner_Click(object sender, EventArgs e)

@@ -1,6 +1,8 @@
 using System;
 using Microsoft.VisualBasic;
 using System.Diagnostics;
+using System.Drawing;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
@@ -91,6 +93,47 @@ namespace TELBEVAN
             return InputBox;
         }
 
+        /// <summary>
+        /// Hands a document or address to the shell. Mono 6.8 finds xdg-open but reports failure
+        /// without starting it, so when the hand-off fails xdg-open is started directly.
+        /// </summary>
+        public static void OpenWithShell(string target)
+        {
+            try
+            {
+                Process.Start(target);
+            }
+            catch (System.ComponentModel.Win32Exception)
+            {
+                Process.Start("xdg-open", "\"" + target + "\"");
+            }
+        }
+
+        /// <summary>
+        /// The image on the clipboard, or null. Mono's X11 clipboard carries no images, so there a PNG
+        /// that another program put on the clipboard is read through xclip.
+        /// </summary>
+        public static Image ClipboardImage()
+        {
+            if (Environment.OSVersion.Platform != PlatformID.Unix)
+            {
+                return Clipboard.GetImage();
+            }
+            var xclip = Process.Start(new ProcessStartInfo("xclip", "-selection clipboard -t image/png -o") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
+            var png = new MemoryStream();
+            var read = xclip.StandardOutput.BaseStream.CopyToAsync(png);
+            // When this program owns the clipboard, it cannot answer xclip while it waits here.
+            if (xclip.WaitForExit(2000) && read.Wait(2000) && xclip.ExitCode == 0)
+            {
+                return Image.FromStream(png);
+            }
+            if (!xclip.HasExited)
+            {
+                xclip.Kill();
+            }
+            return null;
+        }
+
         public static DateTime Now()
         {
             return DateTime.Now;
@@ -163,7 +206,7 @@ namespace TELBEVAN
         internal static void ShowNewVersion()
         {
             // Opens the page in the default browser.
-            Process.Start("http://www.cpcwiki.eu/index.php/Retro_Game_Asset_Studio");
+            vb.OpenWithShell("http://www.cpcwiki.eu/index.php/Retro_Game_Asset_Studio");
         }
 
     }

@@ -21,7 +21,7 @@ public class CpcToolsTests
     /// Answers the modal dialogs that the next call opens, in order: a timer hands each new
     /// visible modal form to the next answer.
     /// </summary>
-    static void answer(params Action<Form>[] answers)
+    internal static void answer(params Action<Form>[] answers)
     {
         var queue = new Queue<Action<Form>>(answers);
         var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
@@ -39,10 +39,10 @@ public class CpcToolsTests
         timer.Start();
     }
 
-    static IEnumerable<Control> controls(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(controls(k)));
+    internal static IEnumerable<Control> controls(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(controls(k)));
 
     /// <summary>Types a path into the open-file dialog (Mono's own form) and presses Open.</summary>
-    static Action<Form> chooseFile(string path) => f =>
+    internal static Action<Form> chooseFile(string path) => f =>
     {
         controls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
         controls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();

@@ -1,7 +1,12 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using TELBEVAN;
 using TELBEVAN.PlatformProviders;
@@ -177,6 +182,47 @@ public class ImageImportTests
 
         Raise(frm.btnCancel, "OnClick", EventArgs.Empty);
         Assert.Equal(inks, set.Inks);
+    }
+
+    [Theory]
+    [InlineData(DialogResult.Yes)]
+    [InlineData(DialogResult.No)]
+    [InlineData(DialogResult.Cancel)]
+    public void ImportTakesTheClipboardPictureOnYesAFileOnNoAndStopsOnCancel(DialogResult choice)
+    {
+        var dir = Path.Combine(Path.GetTempPath(), "import_" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        var clipped = Path.Combine(dir, "clipped.png");
+        var file = Path.Combine(dir, "file.png");
+        Bands(16, 16, Color.Red, Color.Blue).Save(clipped, ImageFormat.Png);
+        Bands(16, 16, Color.Blue, Color.Red).Save(file, ImageFormat.Png);
+        var xclip = Process.Start(new ProcessStartInfo("xclip", "-quiet -selection clipboard -t image/png -i " + clipped) { UseShellExecute = false });
+        Thread.Sleep(500);
+        var set = new AmstradSpriteSet();
+        try
+        {
+            using var frm = new Form1();
+            // As Form1_Load hands the set's sprites to the list.
+            frm.SpriteListView1.Initialize(() => set.ImageList, () => null, _ => { });
+            Action<Form> ok = f => CpcToolsTests.controls(f).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            var answers = new List<Action<Form>> { f => f.DialogResult = choice };
+            if (choice == DialogResult.No)
+                answers.Add(CpcToolsTests.chooseFile(file));
+            if (choice != DialogResult.Cancel)
+                answers.AddRange(new[] { ok, ok });
+            CpcToolsTests.answer(answers.ToArray());
+            typeof(Form1).GetMethod("toolImportImage_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { frm, EventArgs.Empty });
+        }
+        finally
+        {
+            xclip.Kill();
+        }
+
+        // Red is ink 6 and blue ink 2 of a new CPC set.
+        if (choice == DialogResult.Cancel)
+            Assert.Empty(set.ImageList);
+        else
+            Assert.Equal(choice == DialogResult.Yes ? new byte[] { 6, 2 } : new byte[] { 2, 6 }, BandPens(set.ImageList.Single(), 2));
     }
 
     static string Dither(ImageImportParameters p, int grey, int size)

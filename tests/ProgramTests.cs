@@ -1,7 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using TELBEVAN;
@@ -86,23 +89,95 @@ public class ProgramTests
         TELBEVAN.My.MySettings.Default.Save();
     }
 
+    /// <summary>
+    /// Runs the action with an xdg-open on the PATH that records what it is given, and returns that.
+    /// </summary>
+    private static string handedToShell(Action action)
+    {
+        var bin = Path.Combine(Path.GetTempPath(), "telbevan-shell");
+        var log = Path.Combine(bin, "opened.txt");
+        Directory.CreateDirectory(bin);
+        File.Delete(log);
+        File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$1\" > " + log + ".part && mv " + log + ".part " + log + "\n");
+        Process.Start("chmod", "+x " + bin + "/xdg-open").WaitForExit();
+        if (!Environment.GetEnvironmentVariable("PATH").StartsWith(bin))
+        {
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + Environment.GetEnvironmentVariable("PATH"));
+        }
+        action();
+        for (int i = 0; i < 100 && !File.Exists(log); i++)
+        {
+            Thread.Sleep(100);
+        }
+        return File.ReadAllText(log).Trim();
+    }
+
     [Fact]
-    public void ReleaseLogIsWrittenBesideTheProgram()
+    public void ReleaseLogIsWrittenBesideTheProgramAndHandedToTheShell()
     {
         var releaseFile = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "releaselog.txt");
         File.Delete(releaseFile);
         using (var frm = new AboutFrm())
         {
-            try
-            {
-                call(frm, "btnReleaseLog_Click", frm, EventArgs.Empty);
-            }
-            catch (TargetInvocationException e) when (e.InnerException is System.ComponentModel.Win32Exception)
-            {
-                // The shell hand-off comes after the file is written; it fails where Mono finds
-                // no way to open a document.
-            }
+            Assert.Equal(releaseFile, handedToShell(() => call(frm, "btnReleaseLog_Click", frm, EventArgs.Empty)));
         }
         Assert.Contains("TELBEVAN release history", File.ReadAllText(releaseFile));
+    }
+
+    [Fact]
+    public void HelpKeyAndNewVersionLinkHandTheirPagesToTheShell()
+    {
+        new AmstradSpriteSet();
+        using (var frm = new Form1())
+        {
+            // F1 raises HelpRequested on the focused control, here the sprite list.
+            var help = handedToShell(() => typeof(Control).GetMethod("OnHelpRequested", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm.SpriteListView1, new object[] { new HelpEventArgs(System.Drawing.Point.Empty) }));
+            Assert.Equal(new Uri(Path.Combine(Application.StartupPath, "AmspriteHelp.htm")).AbsoluteUri, help);
+            Assert.StartsWith("http://", handedToShell(() => call(frm, "btnNewVersionAvail_Click", frm, EventArgs.Empty)));
+        }
+    }
+
+    [Theory]
+    [InlineData("99.0.0.0", true)]
+    [InlineData("0.0.0.1", false)]
+    [InlineData("not a version", false)]
+    [InlineData(null, false)]
+    public void NewVersionIsShownOnlyWhenTheServedVersionIsNewer(string served, bool shown)
+    {
+        // The version URL's host is reached through a proxy on this machine, which serves the text.
+        var proxy = new TcpListener(IPAddress.Loopback, 0);
+        proxy.Start();
+        var port = ((IPEndPoint)proxy.LocalEndpoint).Port;
+        if (served == null)
+        {
+            proxy.Stop();
+        }
+        else
+        {
+            proxy.AcceptTcpClientAsync().ContinueWith(t =>
+            {
+                using (var client = t.Result)
+                {
+                    var stream = client.GetStream();
+                    var request = new StreamReader(stream).ReadLine();
+                    var body = request.Contains("/rgasversion.txt") ? served : "";
+                    var reply = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + body.Length + "\r\n\r\n" + body);
+                    stream.Write(reply, 0, reply.Length);
+                }
+            });
+        }
+        var defaultProxy = WebRequest.DefaultWebProxy;
+        WebRequest.DefaultWebProxy = new WebProxy("http://localhost:" + port);
+        try
+        {
+            var fired = new ManualResetEventSlim();
+            VersionChecker.CheckNewVersion(() => fired.Set());
+            Assert.Equal(shown, fired.Wait(shown ? 10000 : 3000));
+        }
+        finally
+        {
+            WebRequest.DefaultWebProxy = defaultProxy;
+            proxy.Stop();
+        }
     }
 }
