@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using TELBEVAN;
 using TELBEVAN.PlatformProviders;
 using Xunit;
+using static Dialogs;
 
 /// <summary>
 /// The CPC set's Tools menu: sprite from binary, binary to assembly/C, video to CPC assembly, the
@@ -17,39 +18,6 @@ using Xunit;
 /// </summary>
 public class CpcToolsTests
 {
-    /// <summary>
-    /// Answers the modal dialogs that the next call opens, in order: a timer hands each new
-    /// visible modal form to the next answer.
-    /// </summary>
-    internal static void answer(params Action<Form>[] answers)
-    {
-        var queue = new Queue<Action<Form>>(answers);
-        var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-        var timer = new Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
-        {
-            var frm = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && f.Modal && !seen.Contains(f));
-            if (frm == null)
-                return;
-            seen.Add(frm);
-            if (queue.Count == 1)
-                timer.Dispose();
-            queue.Dequeue()(frm);
-        };
-        timer.Start();
-    }
-
-    internal static IEnumerable<Control> controls(Control c) => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(controls(k)));
-
-    /// <summary>Types a path into the open-file dialog (Mono's own form) and presses Open.</summary>
-    internal static Action<Form> chooseFile(string path) => f =>
-    {
-        controls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-        controls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
-    };
-
-    static Action<Form> reply(DialogResult result) => f => f.DialogResult = result;
-
     static Action<Form> readOutput(Action<string> read) => f => { read(((binaryFrm)f).txtAssembly.Text); f.Close(); };
 
     static bool runTool(string name) => SpriteSet.Current.ToolCommands()[name]();
@@ -74,13 +42,13 @@ public class CpcToolsTests
     {
         var set = new AmstradSpriteSet { Mode = mode };
         var file = tempFile("screen.bin", hex(bytes));
-        answer(f =>
+        Answer(f =>
         {
             var frm = (NewAmstradSpriteFrm)f;
             frm.CtrlSpriteProperties1.txtWidth.Text = width.ToString();
             frm.CtrlSpriteProperties1.txtHeight.Text = "2";
             frm.DialogResult = DialogResult.OK;
-        }, chooseFile(file));
+        }, ChooseFile(file));
 
         Assert.True(runTool("Import sprite from binary"));
 
@@ -125,12 +93,12 @@ public class CpcToolsTests
         var content = Enumerable.Range(0, length).Select(i => (byte)(i * 7)).ToArray();
         var file = tempFile("data.bin", content);
         string output = null;
-        var answers = new List<Action<Form>> { chooseFile(file) };
+        var answers = new List<Action<Form>> { ChooseFile(file) };
         // Files of 128 bytes or fewer are never asked about a header.
         if (length > 128)
-            answers.Add(reply(removeHeader ? DialogResult.Yes : DialogResult.No));
+            answers.Add(Reply(removeHeader ? DialogResult.Yes : DialogResult.No));
         answers.Add(readOutput(s => output = s));
-        answer(answers.ToArray());
+        Answer(answers.ToArray());
 
         runTool("Convert binary file to assembly/C");
 
@@ -158,7 +126,7 @@ public class CpcToolsTests
     {
         new AmstradSpriteSet { Mode = EMode.Mode1 };
         var frm = new VideoFrm();
-        answer(chooseFile(file), f =>
+        Answer(ChooseFile(file), f =>
         {
             var prm = (VideoParamsFrm)f;
             Assert.Equal("4", prm.txtEndFrame.Text);
@@ -181,7 +149,7 @@ public class CpcToolsTests
         Assert.Equal(5, frames(frm).Count);
         Assert.True(frm.Timer1.Enabled);
         string asm = null;
-        answer(f => { ((VBInputBox)f).txtInput.Text = "2,9"; ((VBInputBox)f).btnOK.PerformClick(); }, readOutput(s => asm = s));
+        Answer(f => { ((VBInputBox)f).txtInput.Text = "2,9"; ((VBInputBox)f).btnOK.PerformClick(); }, readOutput(s => asm = s));
 
         raise(frm, "btnAssembly_Click");
         frm.Close();

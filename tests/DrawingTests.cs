@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using TELBEVAN;
 using TELBEVAN.PlatformProviders;
 using Xunit;
+using static Dialogs;
 
 public class DrawingTests
 {
@@ -32,22 +33,6 @@ public class DrawingTests
     static void Raise(SpriteEditor ed, string evt, params object[] args) => ((Delegate)Get(ed, evt + "Event")).DynamicInvoke(args);
 
     static void Press(object owner, string item) => ((ToolStripItem)Get(owner, item)).PerformClick();
-
-    /// <summary>Answers the next modal dialog: a timer hands the new form to the answer.</summary>
-    static void Answer(Action<Form> answer)
-    {
-        var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-        var timer = new Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
-        {
-            var frm = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !seen.Contains(f));
-            if (frm == null)
-                return;
-            timer.Stop();
-            answer(frm);
-        };
-        timer.Start();
-    }
 
     /// <summary>A designer in a window, editing the sprites as Form1 hands them over from the list.</summary>
     static SpriteDesigner Designer(params SpriteBase[] sprites)

@@ -11,6 +11,7 @@ using System.Windows.Forms;
 using TELBEVAN;
 using TELBEVAN.PlatformProviders;
 using Xunit;
+using static Dialogs;
 
 public class ImageImportTests
 {
@@ -204,13 +205,13 @@ public class ImageImportTests
             using var frm = new Form1();
             // As Form1_Load hands the set's sprites to the list.
             frm.SpriteListView1.Initialize(() => set.ImageList, () => null, _ => { });
-            Action<Form> ok = f => CpcToolsTests.controls(f).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+            Action<Form> ok = f => AllControls(f).OfType<Button>().First(b => b.Text == "OK").PerformClick();
             var answers = new List<Action<Form>> { f => f.DialogResult = choice };
             if (choice == DialogResult.No)
-                answers.Add(CpcToolsTests.chooseFile(file));
+                answers.Add(ChooseFile(file));
             if (choice != DialogResult.Cancel)
                 answers.AddRange(new[] { ok, ok });
-            CpcToolsTests.answer(answers.ToArray());
+            Answer(answers.ToArray());
             typeof(Form1).GetMethod("toolImportImage_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { frm, EventArgs.Empty });
         }
         finally

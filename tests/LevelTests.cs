@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using TELBEVAN;
 using TELBEVAN.PlatformProviders;
 using Xunit;
+using static Dialogs;
 
 public class LevelTests
 {
@@ -34,25 +35,6 @@ public class LevelTests
         level.SetTile(0, 1, set.ImageList[2]);
         set.LevelList.Add(level);
         return set;
-    }
-
-    /// <summary>
-    /// Hands the next modal dialog to answer, from a timer that runs inside the dialog's loop.
-    /// </summary>
-    static void Answer(Action<Form> answer)
-    {
-        var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-        var timer = new Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
-        {
-            var frm = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !seen.Contains(f));
-            if (frm != null)
-            {
-                timer.Stop();
-                answer(frm);
-            }
-        };
-        timer.Start();
     }
 
     static void FillLevelForm(Form f, int width, int height, decimal aspect, Color bg)

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using TELBEVAN;
 using TELBEVAN.PlatformProviders;
 using Xunit;
+using static Dialogs;
 
 /// <summary>
 /// The Music/SFX editor. Its notes are played through System.Media.SoundPlayer, which waits
@@ -54,22 +55,6 @@ public class SoundTests
     }
 
     /// <summary>
-    /// The next modal dialog blocks the test's thread: this answers it once it is up.
-    /// </summary>
-    private static void whenDialogShows(Action<Form> answer)
-    {
-        var timer = new Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
-        {
-            var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Visible);
-            if (dlg == null) return;
-            timer.Dispose();
-            answer(dlg);
-        };
-        timer.Start();
-    }
-
-    /// <summary>
     /// Calls the form's own handler, as the control wired to it would.
     /// </summary>
     private static void raise(Form frm, string handler, EventArgs e)
@@ -88,9 +73,9 @@ public class SoundTests
     public void AddSelectAndRenameSounds()
     {
         var frm = openEditor();
-        whenDialogShows(d => d.DialogResult = DialogResult.Yes);
+        Answer(d => d.DialogResult = DialogResult.Yes);
         frm.btnAddNewSound.PerformClick();
-        whenDialogShows(d => d.DialogResult = DialogResult.No);
+        Answer(d => d.DialogResult = DialogResult.No);
         frm.btnAddNewSound.PerformClick();
         Assert.Equal(new[] { "NewMusic:Music", "NewMusic:SFX" }, soundList(frm));
         var sounds = SpriteSet.Current.Sound.MusicList;
@@ -102,9 +87,9 @@ public class SoundTests
         Assert.Same(sounds[0].Lines, frm.DataGridView1.DataSource);
         Assert.Equal(25, frm.numTempo.Value);
 
-        whenDialogShows(d => { ((VBInputBox)d).txtInput.Text = "Main Theme"; ((VBInputBox)d).btnOK.PerformClick(); });
+        Answer(d => { ((VBInputBox)d).txtInput.Text = "Main Theme"; ((VBInputBox)d).btnOK.PerformClick(); });
         frm.btnRenameSound.PerformClick();
-        whenDialogShows(d => ((VBInputBox)d).btnCancel.PerformClick());
+        Answer(d => ((VBInputBox)d).btnCancel.PerformClick());
         frm.btnRenameSound.PerformClick();
         Assert.Equal(new[] { "MainTheme:Music", "NewMusic:SFX" }, soundList(frm));
         frm.Close();
@@ -180,7 +165,7 @@ public class SoundTests
         var music = tune();
         var frm = openEditor(music);
         frm.DataGridView1.CurrentCell = frm.DataGridView1[2, 2];
-        whenDialogShows(d =>
+        Answer(d =>
         {
             raise(d, "RecordFrm_KeyDown", new KeyEventArgs(Keys.Q));
             // The first white key, the A of octave Base + 1.
@@ -232,7 +217,7 @@ public class SoundTests
         sfx.Lines[0].SetSound(2, EPianoKey.A, 4, 1, 15, 3, true);
         var frm = openEditor(tune(), sfx);
         string text = null;
-        whenDialogShows(d => { text = ((binaryFrm)d).txtAssembly.Text; d.Close(); });
+        Answer(d => { text = ((binaryFrm)d).txtAssembly.Text; d.Close(); });
         frm.btnAssembly.PerformClick();
 
         Assert.StartsWith(TELBEVAN.My.Resources.Resources.sound_asm, text);

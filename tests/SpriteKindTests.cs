@@ -6,33 +6,10 @@ using System.Windows.Forms;
 using TELBEVAN;
 using TELBEVAN.PlatformProviders;
 using Xunit;
+using static Dialogs;
 
 public class SpriteKindTests
 {
-    /// <summary>
-    /// Answers the modal dialogs that the next call opens, one answer a dialog, in order: a timer
-    /// finds each new visible form and hands it to the next answer.
-    /// </summary>
-    static void Answer(params Action<Form>[] answers)
-    {
-        var queue = new Queue<Action<Form>>(answers);
-        var seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
-        var timer = new Timer { Interval = 50 };
-        timer.Tick += (s, e) =>
-        {
-            var frm = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Visible && !seen.Contains(f));
-            if (frm == null)
-                return;
-            seen.Add(frm);
-            queue.Dequeue()(frm);
-            if (queue.Count == 0)
-                timer.Stop();
-        };
-        timer.Start();
-    }
-
-    static Action<Form> Reply(DialogResult result) => f => f.DialogResult = result;
-
     static SpriteBase NewItem<TForm>(Action<TForm> fill) where TForm : Form
     {
         Answer(f => { fill((TForm)f); f.DialogResult = DialogResult.OK; });
