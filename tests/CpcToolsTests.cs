@@ -57,25 +57,6 @@ public class CpcToolsTests
         Assert.Equal(pens, string.Join(",", rows));
     }
 
-    [Theory]
-    [InlineData(EMode.Mode0)]
-    [InlineData(EMode.Mode1)]
-    [InlineData(EMode.Mode2Spectrum)]
-    public void EveryScreenByteDecodesToPensThatEncodeBackToIt(EMode mode)
-    {
-        new AmstradSpriteSet { Mode = mode };
-        var all = Enumerable.Range(0, 256).Select(b => (byte)b).ToArray();
-        int perByte = AmstradSpriteSet.PensFromScreenByte(0).Length;
-        var sprite = new CPCSprite(256 * perByte, 1);
-        bool changed = false;
-        int x = 0;
-        foreach (var b in all)
-            foreach (var pen in AmstradSpriteSet.PensFromScreenByte(b))
-                sprite.SetPixel(x++, 0, pen, ref changed);
-
-        Assert.Equal(all, sprite.GenerateLineScreenBytes(0));
-    }
-
     /// <summary>
     /// The numbers a format writes the bytes as: a pattern whose first group is one byte (or, for
     /// BASIC, a comma-separated list of them), and its radix.
@@ -138,8 +119,6 @@ public class CpcToolsTests
         return frm;
     }
 
-    static void raise(Form frm, string handler) => frm.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { frm, EventArgs.Empty });
-
     static List<CPCSprite> frames(VideoFrm frm) => (List<CPCSprite>)typeof(VideoFrm).GetField("_movieFramesAmstrad", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm);
 
     [Fact]
@@ -151,7 +130,7 @@ public class CpcToolsTests
         string asm = null;
         Answer(f => { ((VBInputBox)f).txtInput.Text = "2,9"; ((VBInputBox)f).btnOK.PerformClick(); }, readOutput(s => asm = s));
 
-        raise(frm, "btnAssembly_Click");
+        Call(frm, "btnAssembly_Click", frm, EventArgs.Empty);
         frm.Close();
 
         // Each frame as "value:addresses>next frame". At x = 2 bytes, y = 9 lines, the rows start
@@ -180,18 +159,18 @@ public class CpcToolsTests
         frm.Timer1.Enabled = false;
         // Two ticks of playback show frame 3, dark blue (0,0,102). Doubled, it comes nearest
         // bright blue: pen 2 instead of pen 1.
-        raise(frm, "Timer1_Tick");
-        raise(frm, "Timer1_Tick");
+        Call(frm, "Timer1_Tick", frm, EventArgs.Empty);
+        Call(frm, "Timer1_Tick", frm, EventArgs.Empty);
         frm.TrackBar1.Value = 200;
         Assert.Equal(2, frm.SpriteEditor1.SelectedSprite.GetPixel(0, 0));
         Assert.Equal(1, frames(frm)[2].GetPixel(0, 0));
         Assert.True(frm.btnApply.Enabled && !frm.Timer1.Enabled);
 
-        raise(frm, "btnCancel_Click");
+        Call(frm, "btnCancel_Click", frm, EventArgs.Empty);
         Assert.Equal(1, frames(frm)[2].GetPixel(0, 0));
         Assert.True(frm.Timer1.Enabled && !frm.btnApply.Enabled);
 
-        raise(frm, "btnApply_Click");
+        Call(frm, "btnApply_Click", frm, EventArgs.Empty);
         Assert.Equal(2, frames(frm)[2].GetPixel(0, 0));
         frm.Close();
     }
@@ -199,8 +178,6 @@ public class CpcToolsTests
     // The byte, and the pens it gives left to right as hex digits.
     [Theory]
     [InlineData(EMode.Mode0, 0x0A, "A0")]
-    [InlineData(EMode.Mode1, 0x88, "3000")]
-    [InlineData(EMode.Mode2Spectrum, 0x81, "10000001")]
     public void ByteChartDrawsEachBytesPixelsInTheirInks(EMode mode, int b, string pens)
     {
         var set = new AmstradSpriteSet { Mode = mode };

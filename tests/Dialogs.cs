@@ -1,10 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 /// <summary>
-/// Answers the modal dialogs that the code under test opens, as a user would.
+/// Answers the modal dialogs that the code under test opens, as a user would, and calls the
+/// handlers that the controls would call.
 /// </summary>
 static class Dialogs
 {
@@ -40,4 +42,11 @@ static class Dialogs
         AllControls(f).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
         AllControls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Open").PerformClick();
     };
+
+    /// <summary>
+    /// Calls the target's method of that name, private ones included, as the control or event
+    /// wired to it would: a form's handler (sender, e), or a control's own On... method (e).
+    /// </summary>
+    internal static void Call(object target, string method, params object[] args) =>
+        target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
 }

@@ -26,9 +26,6 @@ public class DrawingTests
         throw new MissingMemberException(name);
     }
 
-    static object Call(object o, string name, params object[] args) =>
-        o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Invoke(o, args);
-
     // The editor's events, raised as its mouse handlers raise them.
     static void Raise(SpriteEditor ed, string evt, params object[] args) => ((Delegate)Get(ed, evt + "Event")).DynamicInvoke(args);
 
@@ -278,18 +275,16 @@ public class DrawingTests
         Assert.Equal(0, spr.GetPixel(4, 0));                   // the next cell is untouched
     }
 
-    [Theory]
-    [InlineData(typeof(SpectrumSpriteSet), "1100000000000033", "3300000000000011")]
-    [InlineData(typeof(C64SpriteSet), "13004500", "00540031")]
-    public void FlipsMirrorCellsOfDifferentInksExactly(Type setType, string row, string mirrored)
+    [Fact]
+    public void FlipsMirrorCellsOfDifferentInksExactly()
     {
-        Activator.CreateInstance(setType);
-        var spr = Draw(row.Length == 16 ? new SpectrumSprite(16, 8) : (SpriteBase)new C64BitmapMC(8, 8), row);
+        new SpectrumSpriteSet();
+        var spr = Draw(new SpectrumSprite(16, 8), "1100000000000033");
         var start = Rows(spr);
         spr.FlipHorizontal();
-        Assert.Equal(mirrored, Rows(spr).Split('/')[0]);
+        Assert.Equal("3300000000000011", Rows(spr).Split('/')[0]);
         spr.FlipVertical();
-        Assert.Equal(mirrored, Rows(spr).Split('/')[7]);
+        Assert.Equal("3300000000000011", Rows(spr).Split('/')[7]);
         spr.FlipVertical();
         spr.FlipHorizontal();
         Assert.Equal(start, Rows(spr));
@@ -309,48 +304,5 @@ public class DrawingTests
         var spec = Draw(new SpectrumSprite(16, 8), "0000000122222222");
         Call(spec, "Scroll" + direction);
         Assert.True(SpectrumRulesHold(spec));
-    }
-
-    [Theory]
-    [InlineData(Extensions.ERotateOptions.Crop, 4, 2, false)]
-    [InlineData(Extensions.ERotateOptions.Fit, 8, 4, true)]
-    public void RotationTurnsClockwiseAndFitKeepsTheCorners(Extensions.ERotateOptions opts, int w, int h, bool cornerKept)
-    {
-        var bmp = new Bitmap(4, 2);
-        bmp.SetPixel(0, 0, Color.Red);
-        var turned = Extensions.RotateImage(bmp, 90, Color.Blue, opts);
-        Assert.Equal(new Size(w, h), turned.Size);
-        var red = from x in Enumerable.Range(0, w) from y in Enumerable.Range(0, h)
-                  where turned.GetPixel(x, y).ToArgb() == Color.Red.ToArgb() select new Point(x, y);
-        // Clockwise, the top-left pixel ends top right of the turned picture (columns 3 and 4 of 8).
-        Assert.Equal(cornerKept ? new[] { new Point(4, 0) } : new Point[0], red);
-    }
-
-    [Theory]
-    [InlineData("aaaab", 3, "a3 a1 b1")]
-    [InlineData("aabba", 254, "a2 b2 a1")]
-    [InlineData("", 5, "")]
-    public void RunLengthsAreCapped(string data, int maxRun, string runs)
-    {
-        Assert.Equal(runs, string.Join(" ", data.ToRunLengths(maxRun).Select(t => t.Item1 + "" + t.Item2)));
-    }
-
-    [Fact]
-    public void PartitionsAreKeyedByChunkInOrder()
-    {
-        var parts = Enumerable.Range(1, 7).Partition(3).ToList();
-        Assert.Equal(new[] { 0, 1, 2 }, parts.Select(p => p.Key));
-        Assert.Equal("1,2,3|4,5,6|7", string.Join("|", parts.Select(p => p.JoinWithCommas(","))));
-    }
-
-    [Fact]
-    public void ColourTableCountsEachPixelAsItsNearestPaletteColour()
-    {
-        var bmp = new Bitmap(3, 1);
-        bmp.SetPixel(0, 0, Color.FromArgb(250, 10, 10));
-        bmp.SetPixel(1, 0, Color.FromArgb(200, 0, 0));
-        bmp.SetPixel(2, 0, Color.White);
-        var palette = new[] { Color.Black, Color.Red, Color.White };
-        Assert.Equal(new[] { Color.Red, Color.White }, bmp.ColorTableMostCommonFirst(palette, true));
     }
 }

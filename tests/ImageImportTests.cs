@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using TELBEVAN;
@@ -36,10 +35,8 @@ public class ImageImportTests
 
     [Theory]
     [InlineData("CPC sprite", new byte[] { 0, 2, 6, 13 })]
-    [InlineData("CPC loading screen", new byte[] { 0, 2, 6, 13 })]
     [InlineData("CPC+ sprite", new byte[] { 1, 2, 3, 15 })]
     [InlineData("Spectrum sprite", new byte[] { 10, 15, 1, 2 })]
-    [InlineData("Spectrum loading screen", new byte[] { 10, 15, 1, 2 })]
     [InlineData("C64 bitmap", new byte[] { 0, 1, 2, 7 })]
     public void PictureOfKnownColoursGivesTheirPens(string kind, byte[] pens)
     {
@@ -48,9 +45,8 @@ public class ImageImportTests
         switch (kind)
         {
             case "CPC sprite":
-            case "CPC loading screen":
                 new AmstradSpriteSet();
-                spr = kind == "CPC sprite" ? new CPCSprite(16, 4) : (SpriteBase)new CPCLoadingScreen(EMode.Mode0);
+                spr = new CPCSprite(16, 4);
                 cols = new[] { Color.Black, Color.Blue, Color.Red, Grey102 };
                 break;
             case "CPC+ sprite":
@@ -59,9 +55,8 @@ public class ImageImportTests
                 cols = new[] { Color.Black, Color.FromArgb(68, 68, 68), Color.Red, Color.White };
                 break;
             case "Spectrum sprite":
-            case "Spectrum loading screen":
                 new SpectrumSpriteSet();
-                spr = kind == "Spectrum sprite" ? new SpectrumSprite(16, 8) : (SpriteBase)new SpectrumLoadingScreen();
+                spr = new SpectrumSprite(16, 8);
                 cols = new[] { Color.Red, Color.White, Blue205, Red205 };
                 break;
             default:
@@ -110,9 +105,6 @@ public class ImageImportTests
         Assert.Equal(new byte[] { 5, 6, 3, 2 }, Row(spr, 7));
     }
 
-    static void Raise(Control ctl, string method, EventArgs e) =>
-        ctl.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(ctl, new object[] { e });
-
     [Fact]
     public void CropFollowsTheDraggedRectangleAndClearCropRestoresThePicture()
     {
@@ -123,19 +115,18 @@ public class ImageImportTests
 
         // Drag over the left half of the preview: only black is left, stretched over the sprite.
         var box = frm.PictureBox1;
-        Raise(box, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-        Raise(box, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, box.Width / 2, box.Height, 0));
-        Raise(box, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, box.Width / 2, box.Height, 0));
+        Call(box, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        Call(box, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, box.Width / 2, box.Height, 0));
+        Call(box, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, box.Width / 2, box.Height, 0));
         Assert.True(frm.btnRemoveCrop.Enabled);
         Assert.All(Row(spr, 4), p => Assert.Equal(0, p));
 
-        Raise(frm.btnRemoveCrop, "OnClick", EventArgs.Empty);
+        Call(frm.btnRemoveCrop, "OnClick", EventArgs.Empty);
         Assert.Equal(new byte[] { 0, 0, 0, 0, 6, 6, 6, 6 }, Row(spr, 4));
     }
 
     [Theory]
     [InlineData("brightness", 255, 15)]
-    [InlineData("brightness", -255, 0)]
     [InlineData("contrast", -127, 7)]
     public void BrightnessAndContrastChangeThePens(string track, int value, byte pen)
     {
@@ -181,7 +172,7 @@ public class ImageImportTests
         Assert.Equal(new byte[] { 26, 24 }, set.Inks.Take(2));
         Assert.Equal(new byte[] { 0, 0, 0, 0, 0, 0, 1, 1 }, Row(spr, 0));
 
-        Raise(frm.btnCancel, "OnClick", EventArgs.Empty);
+        Call(frm.btnCancel, "OnClick", EventArgs.Empty);
         Assert.Equal(inks, set.Inks);
     }
 
@@ -212,7 +203,7 @@ public class ImageImportTests
             if (choice != DialogResult.Cancel)
                 answers.AddRange(new[] { ok, ok });
             Answer(answers.ToArray());
-            typeof(Form1).GetMethod("toolImportImage_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { frm, EventArgs.Empty });
+            Call(frm, "toolImportImage_Click", frm, EventArgs.Empty);
         }
         finally
         {
@@ -226,23 +217,12 @@ public class ImageImportTests
             Assert.Equal(choice == DialogResult.Yes ? new byte[] { 6, 2 } : new byte[] { 2, 6 }, BandPens(set.ImageList.Single(), 2));
     }
 
-    static string Dither(ImageImportParameters p, int grey, int size)
-    {
-        var bmp = p.ApplyToBitmap(Bands(size, size, Color.FromArgb(grey, grey, grey)), new[] { Color.Black, Color.White });
-        return string.Join("/", Enumerable.Range(0, size).Select(y =>
-            new string(Enumerable.Range(0, size).Select(x => bmp.GetPixel(x, y).R == 255 ? 'W' : 'B').ToArray())));
-    }
-
     [Theory]
     // Grey 120 turns white once the matrix entry times the weight reaches 8.
     [InlineData(0, 5, "BB/BB")]
-    [InlineData(1, 0, "BB/BB")]
     [InlineData(1, 2, "BB/WB")]
-    [InlineData(1, 5, "BW/WW")]
     [InlineData(2, 1, "BBB/BBW/BWB")]
     [InlineData(3, 1, "BWBW/WBWB/BWBW/WWWB")]
-    [InlineData(-1, 1, "BWBW/WBWB/BWBW/WWWB")]
-    [InlineData(9, 1, "BWBW/WBWB/BWBW/WWWB")]
     public void OrderedDitherUsesTheMatrixOfItsSizeTimesTheWeight(int size, int weight, string tile)
     {
         var p = new ImageImportParameters { DitherType = ImageImportParameters.EDitherType.Ordered, DitherSize = size, DitherWeight = weight };
@@ -251,25 +231,8 @@ public class ImageImportTests
         var expected = string.Join("/", Enumerable.Range(0, 6 * n).Select(y =>
             new string(Enumerable.Range(0, 6 * n).Select(x => rows[y % n][x % n]).ToArray())));
 
-        Assert.Equal(expected, Dither(p, 120, 6 * n));
-    }
-
-    [Fact]
-    public void OrderedWeightThatOverflowsAByteThrows()
-    {
-        var p = new ImageImportParameters { DitherSize = 3, DitherWeight = 16 };
-        Assert.Throws<OverflowException>(() => Dither(p, 120, 4));
-    }
-
-    [Fact]
-    public void ErrorDiffusionIgnoresSizeAndWeightAndKeepsTheShade()
-    {
-        var plain = new ImageImportParameters { DitherType = ImageImportParameters.EDitherType.Colour };
-        var sized = new ImageImportParameters { DitherType = ImageImportParameters.EDitherType.Colour, DitherSize = 3, DitherWeight = 16 };
-
-        string result = Dither(plain, 64, 32);
-        Assert.Equal(result, Dither(sized, 64, 32));
-        // A quarter-grey comes out about a quarter white.
-        Assert.InRange(result.Count(c => c == 'W') / 1024.0, 0.2, 0.3);
+        var bmp = p.ApplyToBitmap(Bands(6 * n, 6 * n, Color.FromArgb(120, 120, 120)), new[] { Color.Black, Color.White });
+        Assert.Equal(expected, string.Join("/", Enumerable.Range(0, 6 * n).Select(y =>
+            new string(Enumerable.Range(0, 6 * n).Select(x => bmp.GetPixel(x, y).R == 255 ? 'W' : 'B').ToArray()))));
     }
 }

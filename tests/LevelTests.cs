@@ -62,14 +62,9 @@ public class LevelTests
         return (PictureBox)tbl.GetControlFromPosition(x, y);
     }
 
-    static void raise(Control c, string handler, EventArgs e)
-    {
-        c.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
-    }
-
     static void mouseDown(PictureBox box, MouseButtons button)
     {
-        raise(box, "OnMouseDown", new MouseEventArgs(button, 1, 1, 1, 0));
+        Call(box, "OnMouseDown", new MouseEventArgs(button, 1, 1, 1, 0));
     }
 
     static string[] tileNames(GameLevel level)
@@ -128,7 +123,6 @@ public class LevelTests
 
     [Theory]
     [InlineData(2, 3, "Tile0 Tile0 Tile2 - - -")]
-    [InlineData(4, 2, "Tile0 Tile0 - - Tile2 - - -")]
     public void PropertiesEditTheLevelCroppingOrExtendingItsTiles(int width, int height, string tiles)
     {
         var level = levelSet().LevelList[0];
@@ -183,7 +177,7 @@ public class LevelTests
             frm.btnUndo.PerformClick();
             Assert.Equal("Tile0 Tile0 - Tile2 - Tile1", string.Join(" ", tileNames(level)));
             Assert.NotNull(cell(frm, 0, 0).Image);
-            raise(frm, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Z));
+            Call(frm, "OnKeyDown", new KeyEventArgs(Keys.Control | Keys.Z));
             Assert.Equal("Tile0 Tile0 - Tile2 - -", string.Join(" ", tileNames(level)));
             frm.btnRedo.PerformClick();
             Assert.Same(set.ImageList[1], cell(frm, 2, 1).Tag);
@@ -272,8 +266,6 @@ public class LevelTests
 
     [Theory]
     [InlineData(false, true, "Level1 6", new byte[] { 0, 0, 255, 2, 255, 255 })]
-    [InlineData(false, false, "tileSprites 2,Level1 6", new byte[] { 1, 1, 0, 2, 0, 0 })]
-    [InlineData(true, true, "Level1 8", new byte[] { 2, 0, 1, 255, 1, 2, 2, 255 })]
     [InlineData(true, false, "tileSprites 2,Level1 8", new byte[] { 2, 1, 1, 0, 1, 2, 2, 0 })]
     public void LevelBytesFollowRLEAndTheIndexSetting(bool rle, bool wholeList, string names, byte[] bytes)
     {

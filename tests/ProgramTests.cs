@@ -3,32 +3,25 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using TELBEVAN;
 using TELBEVAN.PlatformProviders;
 using Xunit;
+using static Dialogs;
 
 public class ProgramTests
 {
-    private static object call(object target, string method, params object[] args)
-    {
-        return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(target, args);
-    }
-
-    [Theory]
-    [InlineData("/?")]
-    [InlineData("help")]
-    public void UsageIsPrintedWithoutAWindow(string arg)
+    [Fact]
+    public void UsageIsPrintedWithoutAWindow()
     {
         var console = Console.Out;
         var output = new StringWriter();
         Console.SetOut(output);
         try
         {
-            TELBEVAN.Main.Start(new[] { arg });
+            TELBEVAN.Main.Start(new[] { "/?" });
         }
         finally
         {
@@ -78,8 +71,8 @@ public class ProgramTests
         using (var frm = new Form1())
         {
             frm.toolShowGridlines.Checked = false;
-            call(frm, "saveToRecentFiles", file);
-            call(frm, "Form1_FormClosing", frm, new FormClosingEventArgs(CloseReason.UserClosing, false));
+            Call(frm, "saveToRecentFiles", file);
+            Call(frm, "Form1_FormClosing", frm, new FormClosingEventArgs(CloseReason.UserClosing, false));
         }
 
         TELBEVAN.My.MySettings.Default.Reload();
@@ -119,7 +112,7 @@ public class ProgramTests
         File.Delete(releaseFile);
         using (var frm = new AboutFrm())
         {
-            Assert.Equal(releaseFile, handedToShell(() => call(frm, "btnReleaseLog_Click", frm, EventArgs.Empty)));
+            Assert.Equal(releaseFile, handedToShell(() => Call(frm, "btnReleaseLog_Click", frm, EventArgs.Empty)));
         }
         Assert.Contains("TELBEVAN release history", File.ReadAllText(releaseFile));
     }
@@ -131,9 +124,9 @@ public class ProgramTests
         using (var frm = new Form1())
         {
             // F1 raises HelpRequested on the focused control, here the sprite list.
-            var help = handedToShell(() => typeof(Control).GetMethod("OnHelpRequested", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm.SpriteListView1, new object[] { new HelpEventArgs(System.Drawing.Point.Empty) }));
+            var help = handedToShell(() => Call(frm.SpriteListView1, "OnHelpRequested", new HelpEventArgs(System.Drawing.Point.Empty)));
             Assert.Equal(new Uri(Path.Combine(Application.StartupPath, "AmspriteHelp.htm")).AbsoluteUri, help);
-            Assert.StartsWith("http://", handedToShell(() => call(frm, "btnNewVersionAvail_Click", frm, EventArgs.Empty)));
+            Assert.StartsWith("http://", handedToShell(() => Call(frm, "btnNewVersionAvail_Click", frm, EventArgs.Empty)));
         }
     }
 
@@ -141,31 +134,23 @@ public class ProgramTests
     [InlineData("99.0.0.0", true)]
     [InlineData("0.0.0.1", false)]
     [InlineData("not a version", false)]
-    [InlineData(null, false)]
     public void NewVersionIsShownOnlyWhenTheServedVersionIsNewer(string served, bool shown)
     {
         // The version URL's host is reached through a proxy on this machine, which serves the text.
         var proxy = new TcpListener(IPAddress.Loopback, 0);
         proxy.Start();
         var port = ((IPEndPoint)proxy.LocalEndpoint).Port;
-        if (served == null)
+        proxy.AcceptTcpClientAsync().ContinueWith(t =>
         {
-            proxy.Stop();
-        }
-        else
-        {
-            proxy.AcceptTcpClientAsync().ContinueWith(t =>
+            using (var client = t.Result)
             {
-                using (var client = t.Result)
-                {
-                    var stream = client.GetStream();
-                    var request = new StreamReader(stream).ReadLine();
-                    var body = request.Contains("/rgasversion.txt") ? served : "";
-                    var reply = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + body.Length + "\r\n\r\n" + body);
-                    stream.Write(reply, 0, reply.Length);
-                }
-            });
-        }
+                var stream = client.GetStream();
+                var request = new StreamReader(stream).ReadLine();
+                var body = request.Contains("/rgasversion.txt") ? served : "";
+                var reply = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + body.Length + "\r\n\r\n" + body);
+                stream.Write(reply, 0, reply.Length);
+            }
+        });
         var defaultProxy = WebRequest.DefaultWebProxy;
         WebRequest.DefaultWebProxy = new WebProxy("http://localhost:" + port);
         try

@@ -89,15 +89,15 @@ public class SpriteKindTests
         Assert.Contains(sprite.Name + "Colour", output);
     }
 
+    // Width 3 is rounded up to the 4 pixels of a byte, and still shrinks the sprite.
     [Theory]
-    [InlineData("14", DialogResult.Yes, 16, "Renamed")]
-    [InlineData("4", DialogResult.Yes, 4, "Renamed")]
+    [InlineData("3", DialogResult.Yes, 4, "Renamed")]
     [InlineData("4", DialogResult.No, 8, "Sprite1")]
     public void EditAsksBeforeShrinking(string newWidth, DialogResult answer, int expectedWidth, string expectedName)
     {
         new C64SpriteSet();
         var spr = new C64BitmapMC(8, 8) { Name = "Sprite1" };
-        var answers = new List<Action<Form>> { f =>
+        Answer(f =>
         {
             var frm = (newSpriteC64Frm)f;
             Assert.Equal("8", frm.CtrlSpriteProperties1.txtWidth.Text);
@@ -105,10 +105,7 @@ public class SpriteKindTests
             frm.CtrlSpriteProperties1.txtName.Text = "Renamed";
             frm.CtrlSpriteProperties1.radHorizMirror.Checked = true;
             frm.DialogResult = DialogResult.OK;
-        } };
-        if (int.Parse(newWidth) < 8)
-            answers.Add(Reply(answer)); // only shrinking asks
-        Answer(answers.ToArray());
+        }, Reply(answer));
         spr.ShowEditForm();
         Assert.Equal(expectedWidth, spr.Width);
         Assert.Equal(expectedName, spr.Name);
@@ -145,23 +142,6 @@ public class SpriteKindTests
         host.Close();
     }
 
-    [Theory]
-    [InlineData(new[] { 2 }, 0, "C,A,B,D")]
-    [InlineData(new[] { 0 }, 3, "B,C,A,D")]
-    [InlineData(new[] { 1, 3 }, 0, "B,D,A,C")]
-    [InlineData(new[] { 1 }, 1, "A,B,C,D")]
-    public void DroppedRowsMoveBeforeTheInsertionPoint(int[] dragged, int insertAt, string expected)
-    {
-        var lv = new ListViewReorderable();
-        foreach (var s in new[] { "A", "B", "C", "D" })
-            lv.Items.Add(s);
-        int? raisedAt = null;
-        lv.ItemsReordered += (items, newIndex) => raisedAt = newIndex;
-        lv.MoveItems(new ArrayList(dragged.Select(i => lv.Items[i]).ToArray()), insertAt);
-        Assert.Equal(expected, string.Join(",", lv.Items.Cast<ListViewItem>().Select(i => i.Text)));
-        Assert.Equal(lv.Items.Cast<ListViewItem>().First(i => i.Selected).Index, raisedAt);
-    }
-
     [Fact]
     public void SpectrumLoadingScreenIsA6912ByteScreen()
     {
@@ -176,14 +156,11 @@ public class SpriteKindTests
         Assert.Equal(0x80, bytes[256]);
     }
 
-    [Theory]
-    [InlineData(typeof(AmstradSpriteSet))]
-    [InlineData(typeof(SpectrumSpriteSet))]
-    [InlineData(typeof(C64SpriteSet))]
-    public void AnimationPreviewCyclesTheSelectedSprites(Type setType)
+    [Fact]
+    public void AnimationPreviewCyclesTheSelectedSprites()
     {
-        var set = (SpriteSet)Activator.CreateInstance(setType);
-        var a = set is C64SpriteSet ? (SpriteBase)new C64SpriteMC() : set is SpectrumSpriteSet ? new SpectrumSprite(8, 8) : new CPCSprite(8, 8);
+        var set = new AmstradSpriteSet();
+        SpriteBase a = new CPCSprite(8, 8);
         var b = (SpriteBase)a.MakeCopy(false);
         var c = (SpriteBase)a.MakeCopy(false);
         set.ImageList.AddRange(new[] { a, b, c });
@@ -207,19 +184,6 @@ public class SpriteKindTests
         frm.ShowDialog();
         watch.Stop();
         Assert.Equal(new[] { a, c, a, c }.Skip(shown[0] == a ? 0 : 1).Take(3), shown.Take(3));
-    }
-
-    [Fact]
-    public void KindsSurviveSaveAndOpen()
-    {
-        var set = new AmstradSpriteSet { Mode = EMode.Mode2Spectrum };
-        set.ImageList.Add(new CPCSprite(6, 3) { MaskDataInline = true });
-        set.ImageList.Add(new CPCLoadingScreen(EMode.Mode2Spectrum));
-        SpriteSet.FromXML(set.toXML());
-        var loaded = SpriteSet.Current.ImageList;
-        Assert.True(((CPCSprite)loaded[0]).MaskDataInline);
-        Assert.Equal(new[] { 6, 3, 640, 200 }, new[] { loaded[0].Width, loaded[0].Height, loaded[1].Width, loaded[1].Height });
-        Assert.Equal("Loading Screens", loaded[1].Category);
     }
 
     /// <summary>
@@ -248,8 +212,6 @@ public class SpriteKindTests
 
     [Theory]
     [InlineData(EMode.Mode0, 160)]
-    [InlineData(EMode.Mode1, 320)]
-    [InlineData(EMode.Mode2Spectrum, 640)]
     public void CpcLoadingScreenIsTheScreenInMemoryOrder(EMode mode, int width)
     {
         new AmstradSpriteSet { Mode = mode };

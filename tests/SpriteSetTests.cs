@@ -6,6 +6,7 @@ using System.Linq;
 using TELBEVAN;
 using TELBEVAN.PlatformProviders;
 using Xunit;
+using static Dialogs;
 
 public class SpriteSetTests
 {
@@ -33,10 +34,19 @@ public class SpriteSetTests
     [Fact]
     public void NewSetDialogOffersEachPlatform()
     {
-        var frm = new SpriteSetOptionsFrm();
-        Assert.Equal(new[] { "Amstrad CPC", "Commodore 64", "ZX Spectrum" }, frm.lbPlatforms.Items.Cast<object>().Select(i => i.ToString()).OrderBy(s => s));
-        frm.lbPlatforms.SelectedIndex = frm.lbPlatforms.FindStringExact("ZX Spectrum");
-        Activator.CreateInstance(frm.SelectedSetType);
+        new AmstradSpriteSet();
+        string[] offered = null;
+        Answer(f =>
+        {
+            var frm = (SpriteSetOptionsFrm)f;
+            offered = frm.lbPlatforms.Items.Cast<object>().Select(i => i.ToString()).OrderBy(s => s).ToArray();
+            frm.lbPlatforms.SelectedIndex = frm.lbPlatforms.FindStringExact("ZX Spectrum");
+            frm.btnOK.PerformClick();
+        });
+
+        SpriteSet.CreateSpriteSet();                           // as the New button does
+
+        Assert.Equal(new[] { "Amstrad CPC", "Commodore 64", "ZX Spectrum" }, offered);
         Assert.IsType<SpectrumSpriteSet>(SpriteSet.Current);
     }
 
@@ -49,7 +59,10 @@ public class SpriteSetTests
         set.PlusInks[2] = 0x123;
         set.EncodeLevelsRLE = true;
         set.SetFormatterType(typeof(AmstradSpriteSet.AmstradASZ80Formatter));
+        // One item of each kind.
+        ((CPCSprite)set.ImageList[0]).MaskDataInline = true;
         set.ImageList.Add(new CPCPlusSprite { Name = "Plus" });
+        set.ImageList.Add(new CPCLoadingScreen(EMode.Mode2Spectrum));
         var xml = set.toXML();
 
         SpriteSet.FromXML(xml);
@@ -58,6 +71,9 @@ public class SpriteSetTests
         Assert.NotSame(set, loaded);
         Assert.Equal(xml, loaded.toXML());
         Assert.Same(loaded.ImageList[0], loaded.LevelList[0].GetTile(1, 0));
+        Assert.Equal(new[] { typeof(CPCSprite), typeof(CPCPlusSprite), typeof(CPCLoadingScreen) }, loaded.ImageList.Select(s => s.GetType()));
+        Assert.True(((CPCSprite)loaded.ImageList[0]).MaskDataInline);
+        Assert.Equal(new[] { 2, 1, 640, 200 }, new[] { loaded.ImageList[0].Width, loaded.ImageList[0].Height, loaded.ImageList[2].Width, loaded.ImageList[2].Height });
         Assert.IsType<AmstradSpriteSet.AmstradASZ80Formatter>(loaded.Formatter);
         Assert.Equal(set.Sound.MusicList[0].Lines[0].Channel1, loaded.Sound.MusicList[0].Lines[0].Channel1);
         Assert.False(loaded.HasUnsavedChanges);
@@ -87,19 +103,28 @@ public class SpriteSetTests
     }
 
     [Theory]
-    [InlineData("Mode 0", 16, 2f, 4)]
-    [InlineData("Mode 1", 4, 1f, 2)]
-    [InlineData("Mode 2", 2, 0.5f, 1)]
-    public void ScreenModeSetsPensAspectAndPacking(string mode, int pens, float aspect, int bytesPerRow)
+    [InlineData("Mode 0", 16, 2f, 2)]
+    [InlineData("Mode 1", 4, 1f, 4)]
+    [InlineData("Mode 2", 2, 0.5f, 8)]
+    public void ScreenModeSetsPensAspectAndPacking(string mode, int pens, float aspect, int pixelsPerByte)
     {
         var set = new AmstradSpriteSet();
-        var sprite = new CPCSprite(8, 1);
         set.ModesAvailable[mode].OnSelection();
         Assert.True(set.ModesAvailable[mode].Selected);
         Assert.Equal(1, set.ModesAvailable.Count(m => m.Value.Selected));
+
+        // A row of every screen byte's pens, as the screen shows them, packs back to those bytes.
+        var all = Enumerable.Range(0, 256).Select(b => (byte)b).ToArray();
+        var sprite = new CPCSprite(256 * pixelsPerByte, 1);
+        bool changed = false;
+        int x = 0;
+        foreach (var b in all)
+            foreach (var pen in AmstradSpriteSet.PensFromScreenByte(b))
+                sprite.SetPixel(x++, 0, pen, ref changed);
+        Assert.Equal(256 * pixelsPerByte, x);
+        Assert.Equal(all, sprite.GenerateLineScreenBytes(0));
         Assert.Equal(pens, sprite.PenColours.Count);
         Assert.Equal(aspect, sprite.PixelAspectRatioWidth);
-        Assert.Equal(bytesPerRow, sprite.GenerateLineScreenBytes(0).Length);
     }
 
     [Theory]
@@ -182,16 +207,11 @@ public class SpriteSetTests
         var frm = new OptionsFrm();
         frm.chkExportLevelSpritesUsingIndex.Checked = false;
         frm.pnlTransparentColour.BackColor = Color.Lime;
-        click(frm, "btnCancel_Click");
+        Call(frm, "btnCancel_Click", frm, EventArgs.Empty);
         Assert.True(settings.ExportLevelSpritesUsingIndex);
-        click(frm, "btnOK_Click");
+        Call(frm, "btnOK_Click", frm, EventArgs.Empty);
         Assert.False(settings.ExportLevelSpritesUsingIndex);
         Assert.Equal(Color.Lime.ToArgb(), settings.TransparentColour.ToArgb());
         settings.ExportLevelSpritesUsingIndex = true;
-    }
-
-    private static void click(object form, string handler)
-    {
-        form.GetType().GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
     }
 }
