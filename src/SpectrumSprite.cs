@@ -66,7 +66,9 @@ namespace TELBEVAN
                 // Mask pixels (ink 255) are left out when picking the block colour. A block of
                 // only mask pixels falls back to colour 0.
                 var _ca = _c.Select((px) => px.Ink).Where((b) => b != 255).DefaultIfEmpty((byte) 0);
-                byte colourByte = _ca.Max();                                                                 // take the highest colour in the list, or the only one if there is just one
+                // The cell's foreground pen, the ink of its attribute byte: the higher of two pens.
+                // A lone pen is the cell's paper, so none of its pixels sets a bit.
+                byte colourByte = _c.Any((px) => px.Ink != 255) ? attributesForBlock(aBlock.First().Location.X, y).Foreground : _ca.Max();
 
                 // next, we have to generate the pixel bytes themselves. 1 bit per pixel. Currently maintaining lots of recalculation of information we already have access to
                 return new { aBlock, colourByte };

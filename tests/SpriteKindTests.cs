@@ -143,6 +143,18 @@ public class SpriteKindTests
     }
 
     [Fact]
+    public void SpectrumSpritePixelsFollowTheInkOfTheirCellsAttribute()
+    {
+        new SpectrumSpriteSet();
+        var spr = new SpectrumSprite(16, 8);
+        bool refresh = false;
+        spr.SetPixel(9, 0, 4, ref refresh);                    // green in the second cell, the rest black
+        // Black alone is its cell's paper under ink 1, so none of its pixels is set.
+        Assert.Equal(new byte[] { 0x00, 0x40 }, spr.GenerateLineScreenBytes(0));
+        Assert.Equal(new byte[] { 0x01, 0x04 }, spr.GenerateAttributeBlockBytes()["Attributes"].Single());
+    }
+
+    [Fact]
     public void SpectrumLoadingScreenIsA6912ByteScreen()
     {
         new SpectrumSpriteSet();
