@@ -89,15 +89,15 @@ public class SpriteKindTests
         Assert.Contains(sprite.Name + "Colour", output);
     }
 
-    // Width 3 is rounded up to the 4 pixels of a byte, and still shrinks the sprite.
     [Theory]
-    [InlineData("3", DialogResult.Yes, 4, "Renamed")]
+    [InlineData("14", DialogResult.Yes, 16, "Renamed")]
+    [InlineData("4", DialogResult.Yes, 4, "Renamed")]
     [InlineData("4", DialogResult.No, 8, "Sprite1")]
     public void EditAsksBeforeShrinking(string newWidth, DialogResult answer, int expectedWidth, string expectedName)
     {
         new C64SpriteSet();
         var spr = new C64BitmapMC(8, 8) { Name = "Sprite1" };
-        Answer(f =>
+        var answers = new List<Action<Form>> { f =>
         {
             var frm = (newSpriteC64Frm)f;
             Assert.Equal("8", frm.CtrlSpriteProperties1.txtWidth.Text);
@@ -105,7 +105,10 @@ public class SpriteKindTests
             frm.CtrlSpriteProperties1.txtName.Text = "Renamed";
             frm.CtrlSpriteProperties1.radHorizMirror.Checked = true;
             frm.DialogResult = DialogResult.OK;
-        }, Reply(answer));
+        } };
+        if (int.Parse(newWidth) < 8)
+            answers.Add(Reply(answer)); // only shrinking asks
+        Answer(answers.ToArray());
         spr.ShowEditForm();
         Assert.Equal(expectedWidth, spr.Width);
         Assert.Equal(expectedName, spr.Name);
