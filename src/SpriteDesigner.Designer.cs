@@ -88,13 +88,17 @@ namespace TELBEVAN
                     }
 
                     Enabled = true;
+                    populateTables();
                 }
                 else
                 {
+                    // The old sprites are let go before the designer is disabled: under Mono that
+                    // repaints the designer and its editors at once, and the sprites may belong
+                    // to a set that is no longer current.
+                    _selectedSprite = null;
+                    populateTables();
                     Enabled = false;
                 }
-
-                populateTables();
             }
         }
 
@@ -125,6 +129,8 @@ namespace TELBEVAN
         private void populateTable(TableLayoutPanel tbl, IEnumerable<SpriteBase> value, bool editableNotPreview)
         {
 
+            // Disposed, not only taken out: under Mono a removed editor can still paint its sprite.
+            tbl.Controls.Cast<Control>().ToList().ForEach(ed => ed.Dispose());
             tbl.Controls.Clear();
 
             if (value is object && value.Any())

@@ -9,8 +9,13 @@ using TELBEVAN.PlatformProviders;
 using Xunit;
 using static Dialogs;
 
-public class DrawingTests
+public class DrawingTests : IDisposable
 {
+    private readonly List<Form> hosts = new List<Form>();
+
+    // A designer left open would be disabled, and so redrawn, by a later test's dialog.
+    public void Dispose() => hosts.ForEach(h => h.Close());
+
     static object Get(object o, string name)
     {
         for (var t = o.GetType(); t != null; t = t.BaseType)
@@ -32,10 +37,11 @@ public class DrawingTests
     static void Press(object owner, string item) => ((ToolStripItem)Get(owner, item)).PerformClick();
 
     /// <summary>A designer in a window, editing the sprites as Form1 hands them over from the list.</summary>
-    static SpriteDesigner Designer(params SpriteBase[] sprites)
+    SpriteDesigner Designer(params SpriteBase[] sprites)
     {
         SpriteSet.Current.ImageList.AddRange(sprites);
         var host = new Form { Size = new Size(900, 700) };
+        hosts.Add(host);
         var des = new SpriteDesigner { Dock = DockStyle.Fill };
         host.Controls.Add(des);
         host.Show();

@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -63,6 +66,19 @@ public class ProgramTests
         }
     }
 
+    /// <summary>
+    /// Form1 shown as at the program's start, with no set current. Its Load takes this runner's
+    /// first argument for a file to open, and says twice that it cannot.
+    /// </summary>
+    private static Form1 startEditor()
+    {
+        typeof(SpriteSet).GetField("_current", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+        var frm = new Form1();
+        Answer(Reply(DialogResult.OK), Reply(DialogResult.OK));
+        frm.Show();
+        return frm;
+    }
+
     [Fact]
     public void ClosingTheEditorSavesRecentFilesAndGridlines()
     {
@@ -80,6 +96,44 @@ public class ProgramTests
         Assert.False(TELBEVAN.My.MySettings.Default.ShowGridLines);
         TELBEVAN.My.MySettings.Default.ShowGridLines = true;
         TELBEVAN.My.MySettings.Default.Save();
+    }
+
+    [Fact]
+    public void NewSetAfterACpcPlusSpriteLeavesNothingOfTheOldSetInTheDesigner()
+    {
+        Action<Form> choose(string platform) => f =>
+        {
+            var frm = (SpriteSetOptionsFrm)f;
+            frm.lbPlatforms.SelectedIndex = frm.lbPlatforms.FindStringExact(platform);
+            frm.btnOK.PerformClick();
+        };
+        var errors = new List<Exception>();
+        ThreadExceptionEventHandler caught = (s, e) => errors.Add(e.Exception);
+        Application.ThreadException += caught;
+        try
+        {
+            using var frm = startEditor();
+            Answer(choose("Amstrad CPC"));
+            frm.NewToolStripButton.PerformClick();
+            Answer(f => { ((NewAmstradSpriteFrm)f).radPlusSprite.Checked = true; f.DialogResult = DialogResult.OK; });
+            frm.SpriteListView1.btnNewSprite.PerformClick();
+            Assert.IsType<CPCPlusSprite>(SpriteSet.Current.ImageList.Single());
+            Answer(Reply(DialogResult.Yes), choose("Commodore 64"));
+
+            frm.NewToolStripButton.PerformClick();
+            for (int i = 0; i < 20; i++)                       // the window repaints
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+
+            Assert.IsType<C64SpriteSet>(SpriteSet.Current);
+            Assert.Empty(errors);
+        }
+        finally
+        {
+            Application.ThreadException -= caught;
+        }
     }
 
     /// <summary>
