@@ -144,10 +144,8 @@ namespace TELBEVAN
                 MySettingsProperty.Settings.RecentFiles = new System.Collections.Specialized.StringCollection();
             }
 
-            // Lowercased so that paths differing only in case share one entry. Remove followed by
-            // Insert moves an existing entry to the top instead of duplicating it.
-            filename = filename.ToLower();
-
+            // Kept as given, since a file system may tell case apart. Remove followed by Insert
+            // moves an existing entry to the top instead of duplicating it.
             MySettingsProperty.Settings.RecentFiles.Remove(filename);
             MySettingsProperty.Settings.RecentFiles.Insert(0, filename);
             // Only one item is ever added, so the count can reach at most 11. For example, 10
@@ -532,6 +530,9 @@ namespace TELBEVAN
                 return;
             }
 
+            // Assigned so that Mono saves it: a setting still on its default in this run is
+            // written as an empty value, which reads back as no colour.
+            MySettingsProperty.Settings.TransparentColour = MySettingsProperty.Settings.TransparentColour;
             MySettingsProperty.Settings.Save();
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -82,8 +83,8 @@ public class ProgramTests
     [Fact]
     public void ClosingTheEditorSavesRecentFilesAndGridlines()
     {
-        var file = Path.Combine(Path.GetTempPath(), "Recent.TELBEVAN");
-        new AmstradSpriteSet();
+        var file = Path.Combine(Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "SavedSets")).FullName, "Set2.TELBEVAN");
+        File.WriteAllText(file, new AmstradSpriteSet().toXML());
         using (var frm = new Form1())
         {
             frm.toolShowGridlines.Checked = false;
@@ -92,10 +93,31 @@ public class ProgramTests
         }
 
         TELBEVAN.My.MySettings.Default.Reload();
-        Assert.Equal(file.ToLower(), TELBEVAN.My.MySettings.Default.RecentFiles[0]);
+        Assert.Equal(file, TELBEVAN.My.MySettings.Default.RecentFiles[0]);
         Assert.False(TELBEVAN.My.MySettings.Default.ShowGridLines);
         TELBEVAN.My.MySettings.Default.ShowGridLines = true;
         TELBEVAN.My.MySettings.Default.Save();
+        using (var frm = startEditor())
+        {
+            frm.btnOpenRecent.DropDownItems[0].PerformClick();
+        }
+        Assert.Equal(file, SpriteSet.Current.Filename);
+    }
+
+    [Fact]
+    public void TransparentColourComesBackAfterARunThatLeftItAlone()
+    {
+        var settings = TELBEVAN.My.MySettings.Default;
+        // A first start: the settings file this process saves to, the newest one, is removed.
+        settings.ShowGridLines = true;
+        settings.Save();
+        File.Delete(Directory.GetFiles(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "user.config", SearchOption.AllDirectories).OrderBy(File.GetLastWriteTimeUtc).Last());
+        settings.Reload();
+
+        startEditor().Close();
+
+        settings.Reload();
+        Assert.Equal(Color.Fuchsia, settings.TransparentColour);
     }
 
     [Fact]
