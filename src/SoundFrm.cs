@@ -169,6 +169,8 @@ namespace TELBEVAN
 		private void btnPlay_Click(System.Object sender, System.EventArgs e)
 		{
 			int blockSize = 40000;
+			if (_selectedMusic == null)
+				return;
 			System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 
 			AY38912 ayChip = _selectedMusic.PopulateAYEmu();

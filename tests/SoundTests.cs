@@ -186,6 +186,12 @@ public class SoundTests
     [Fact]
     public void PlayRendersTheSelectedSoundAndStopEndsIt()
     {
+        // With no sounds, none is selected: Play does nothing.
+        var empty = openEditor();
+        empty.toolPlay.PerformClick();
+        Assert.False(empty.bwMusicPlayer.IsBusy);
+        empty.Close();
+
         var frm = openEditor(tune());
         frm.toolPlay.PerformClick();
         // The worker is done once its end has come back through the form's message loop.
