@@ -412,7 +412,7 @@ namespace TELBEVAN
                                     _currRenderState.currEnvShape = _currRenderState.currSound[c].hardwardEnvShape;
                                     // hardwareEnvDuration * 256 microseconds is
                                     // hardwareEnvDuration * 32 ticks.
-                                    _currRenderState.currEnvPeriod = _currRenderState.currSound[c].hardwareEnvDuration * 32;
+                                    _currRenderState.currEnvPeriod = (ushort)_currRenderState.currSound[c].hardwareEnvDuration * 32;
                                     if (_currRenderState.currEnvShape >= EEnvelopeShape.JumpUpRampDownRepeat && _currRenderState.currEnvShape <= EEnvelopeShape.JumpUpRampDownJumpUpStayUp)
                                     {
                                         _currRenderState.currEnvVolume = 15;     // 0 to 15

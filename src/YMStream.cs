@@ -175,9 +175,10 @@ namespace TELBEVAN
                 {
                     checked
                     {
-                        // Each channel's tone period is little-endian in registers 2n and 2n+1.
+                        // Each channel's 12-bit tone period is little-endian in registers 2n and
+                        // the low 4 bits of 2n+1; YM files keep effect bits in the top 4.
                         // Example: registers 0x1C and 0x01 give 284.
-                        int tonePeriod = current[channel * 2 + 1] * 256 + current[channel * 2];
+                        int tonePeriod = (current[channel * 2 + 1] & 15) * 256 + current[channel * 2];
                         // The chip plays period 0 as 1, and the emulation divides by the period.
                         if (tonePeriod == 0)
                         {
@@ -210,7 +211,7 @@ namespace TELBEVAN
                         {
                             tonePeriod = 1;
                         }
-                        ay.AddSound(time, (byte)channel, (byte)volume, (short)tonePeriod, frameDuration, envelopeShape, (short)envelopePeriod, (byte)noisePeriod);
+                        ay.AddSound(time, (byte)channel, (byte)volume, (short)tonePeriod, frameDuration, envelopeShape, unchecked((short)envelopePeriod), (byte)noisePeriod);
                         channel = channel + 1;
                     }
                 }

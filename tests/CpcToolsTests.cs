@@ -220,12 +220,13 @@ public class CpcToolsTests
     public void YMFileRendersTheRegistersItHolds(bool interleaved)
     {
         // A silent frame of zeros (tone period 0), then A4 on channel A (noise is random, so none is enabled),
-        // then a frame under envelope.
+        // then a frame under envelope, then one with effect bits atop its tone and an envelope period of 32768.
         var frames = new[]
         {
             new byte[16],
             new byte[] { 0x1C, 0x01, 0, 0, 0, 0, 10, 0x3E, 15, 12, 0, 0, 0, 0, 0, 0 },
-            new byte[] { 0x1C, 0x01, 0, 0, 0, 0, 0, 0x3E, 0x10, 0, 0, 0x40, 0, 14, 0, 0 }
+            new byte[] { 0x1C, 0x01, 0, 0, 0, 0, 0, 0x3E, 0x10, 0, 0, 0x40, 0, 14, 0, 0 },
+            new byte[] { 0x1C, 0xB1, 0, 0, 0, 0, 0, 0x3E, 0x10, 0, 0, 0, 0x80, 14, 0, 0 }
         };
         var expected = new YMStream();
         foreach (var f in frames)
