@@ -677,7 +677,8 @@ namespace TELBEVAN
             float noiseFrequency = 0.0f;
             bool noiseOn = false;
 
-            int totalTicks = calcTotalTicks();
+            // calcTotalTicks counts microseconds: 0.02205 samples each.
+            int totalTicks = (int)Math.Round(calcTotalTicks() * 0.02205);
             short[][] chanSampleData = new short[NUM_CHANNELS][]{ 
                 (short[])System.Array.CreateInstance(typeof(Int16), totalTicks), 
                 (short[])System.Array.CreateInstance(typeof(Int16), totalTicks), 
@@ -751,7 +752,8 @@ namespace TELBEVAN
                 {
                     if (chanSounds[c] != null && chanSounds[c].hardwardEnvShape == EEnvelopeShape.None)
                     {
-                        chanSampleData[c][tick] = (short)(chanSampleData[c][tick] * chanSounds[c].amstradvolume * 1000);
+                        // Full scale for one channel is 10000, so three channels fit in a short.
+                        chanSampleData[c][tick] = (short)(chanSampleData[c][tick] * chanSounds[c].amstradvolume * 10000 / 15);
                     }
                 }
             }

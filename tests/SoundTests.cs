@@ -342,6 +342,19 @@ public class SoundTests
         Assert.Equal(5000, render(13, 284, 10).Max());
     }
 
+    [Fact]
+    public void OldRendererGivesOneSamplePerTickAndThreeFullChannelsFitAShort()
+    {
+        var ay = new AY38912();
+        for (byte c = 0; c < 3; c++)
+            ay.AddSound(0, c, 15, 142, 10, AY38912.EEnvelopeShape.None, 0, 0);
+        byte[] wav = ay.RenderToWAVOLD().ToArray();
+        short[] samples = Enumerable.Range(0, (wav.Length - 44) / 2).Select(i => BitConverter.ToInt16(wav, 44 + 2 * i)).ToArray();
+        // A tenth of a second, and 10000 a channel.
+        Assert.Equal(2205, samples.Length);
+        Assert.Equal(30000, samples.Max());
+    }
+
     [Theory]
     [InlineData(AY38912.EEnvelopeShape.JumpUpRampDownSilence, true, false)]
     [InlineData(AY38912.EEnvelopeShape.RampUpStayUp, false, true)]
