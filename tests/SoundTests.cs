@@ -116,6 +116,11 @@ public class SoundTests
         grid.CurrentCell = grid[1, 0];
         pressInTracker(frm, Keys.Delete);
         Assert.Null(music.Lines[0].ChannelSounds[0]);
+
+        // K, the lower row's G sharp, plays in octave Base + 1 and shows that octave.
+        grid.CurrentCell = grid[1, 0];
+        pressInTracker(frm, Keys.K);
+        Assert.Equal("G#  1 D0001 *00 V12", music.Lines[0].Channel0);
         frm.Close();
     }
 
