@@ -73,9 +73,8 @@ namespace TELBEVAN
                 {
                     data = My.Computer.FileSystem.ReadAllBytes(ymFileName);
                 }
-                // Bit 0 of byte 19 marks interleaved data, but any non-zero value in the byte is
-                // treated as interleaved here.
-                bool interleaved = data[19] > 0;
+                // Bit 0 of byte 19 marks interleaved data.
+                bool interleaved = (data[19] & 1) == 1;
                 // The frame count is a big-endian 32-bit value in bytes 12 to 15. Example: bytes
                 // 00 00 01 F4 give 500 frames.
                 long frameCount = checked((long)Math.Round(data[12] * 1.6777216E+07 + data[13] * 65536.0 + data[14] * 256.0 + data[15]));
@@ -132,6 +131,7 @@ namespace TELBEVAN
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
+                _frames = null;
                 Interaction.MsgBox("Error opening file : " + ex.Message, MsgBoxStyle.OkOnly, null);
                 ProjectData.ClearProjectError();
             }
@@ -233,6 +233,8 @@ namespace TELBEVAN
             };
             soundPlayer.Load();
             soundPlayer.PlaySync();
+            soundPlayer.Stream.Dispose();
+            soundPlayer.Dispose();
         }
     }
 }
