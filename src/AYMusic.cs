@@ -169,7 +169,7 @@ namespace TELBEVAN
 					// Channels with no sound on this line add nothing. Whatever was playing on
 					// them before keeps its own duration.
 					if(s != null)
-						ay.AddSound(timeCounter, (byte)c, 12, (short)s.AmstradTone, this._tempo * s.Duration, AY38912.EEnvelopeShape.None, 0, (byte)s.Noise);
+						ay.AddSound(timeCounter, (byte)c, (byte)s.Volume, (short)s.AmstradTone, this._tempo * s.Duration, AY38912.EEnvelopeShape.None, 0, (byte)s.Noise);
 				}
 				timeCounter += this._tempo * 10;
 			}
@@ -447,6 +447,7 @@ namespace TELBEVAN
 					case System.Windows.Forms.Keys.S: return EPianoKey.BFlat;
 					case System.Windows.Forms.Keys.U:
 					case System.Windows.Forms.Keys.X:
+					case System.Windows.Forms.Keys.OemPeriod:
 					case System.Windows.Forms.Keys.Decimal: return EPianoKey.B;
 				}
 				return default(EPianoKey);
@@ -482,6 +483,7 @@ namespace TELBEVAN
 					case System.Windows.Forms.Keys.D3:
 					case System.Windows.Forms.Keys.D5:
 					case System.Windows.Forms.Keys.D6:
+					case System.Windows.Forms.Keys.OemPeriod:
 					case System.Windows.Forms.Keys.Decimal:
 					case System.Windows.Forms.Keys.T: return baseOctave + 2;
 					case System.Windows.Forms.Keys.D7:

@@ -37,7 +37,7 @@ namespace TELBEVAN
             {
                 int octave = AYMusicLine.ChannelSound.GetOctaveFromKey(k, 0);
                 if (octave >= 1)
-                    _keyLabels[(octave - 1) * 12 + (int)AYMusicLine.ChannelSound.GetPianoKeyFromKey(k)] = k == Keys.Oemcomma ? "," : k == Keys.Decimal ? "." : ((char)k).ToString();
+                    _keyLabels[(octave - 1) * 12 + (int)AYMusicLine.ChannelSound.GetPianoKeyFromKey(k)] = k == Keys.Oemcomma ? "," : k == Keys.Decimal || k == Keys.OemPeriod ? "." : ((char)k).ToString();
             }
             showNextLine();
         }
