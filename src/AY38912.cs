@@ -32,7 +32,7 @@ namespace TELBEVAN
         class soundInfo
         {
             int _endAtTick;
-            public byte amstradvolume; // 1-16.
+            public byte amstradvolume; // 0-15.
             public short amstradTone;      // 0-4096
             public Int32 duration100ths;
             public EEnvelopeShape hardwardEnvShape;     // 8 to 15 of the hardware value. EEnvelopeShape.None = not set
