@@ -124,7 +124,11 @@ namespace TELBEVAN
                 var item = btnOpenRecent.DropDownItems.Add(filename);
                 item.Click += (s, e) =>
                 {
-                    loadSpriteSet(filename);
+                    // As with Open, only after the user accepts losing unsaved changes.
+                    if (checkChangesOKToProceed())
+                    {
+                        loadSpriteSet(filename);
+                    }
                 };
             }
 

@@ -99,6 +99,13 @@ public class ProgramTests
         TELBEVAN.My.MySettings.Default.Save();
         using (var frm = startEditor())
         {
+            // A set with unsaved changes is replaced only once the user answers Yes.
+            var edited = new AmstradSpriteSet();
+            edited.ImageList.Add(new CPCSprite(4, 4));
+            Answer(Reply(DialogResult.No));
+            frm.btnOpenRecent.DropDownItems[0].PerformClick();
+            Assert.Same(edited, SpriteSet.Current);
+            Answer(Reply(DialogResult.Yes));
             frm.btnOpenRecent.DropDownItems[0].PerformClick();
         }
         Assert.Equal(file, SpriteSet.Current.Filename);
