@@ -20,7 +20,8 @@ namespace TELBEVAN
 
         private void btnReleaseLog_Click(object sender, EventArgs e)
         {
-            var releaseFile = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(System.Windows.Forms.Application.ExecutablePath), "releaselog.txt");
+            // Into the temp folder: an ordinary user may not write beside the installed program.
+            var releaseFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "releaselog.txt");
             // The release log is rewritten from the embedded resource on every click, then opened
             // with whichever program Windows associates with .txt files.
             My.Computer.FileSystem.WriteAllText(releaseFile, My.Resources.Resources.ReleaseLog, false);

@@ -189,9 +189,9 @@ public class ProgramTests
     }
 
     [Fact]
-    public void ReleaseLogIsWrittenBesideTheProgramAndHandedToTheShell()
+    public void ReleaseLogIsWrittenToTheTempFolderAndHandedToTheShell()
     {
-        var releaseFile = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "releaselog.txt");
+        var releaseFile = Path.Combine(Path.GetTempPath(), "releaselog.txt");
         File.Delete(releaseFile);
         using (var frm = new AboutFrm())
         {
