@@ -191,12 +191,23 @@ namespace TELBEVAN
 
         private void btnAssembly_Click(object sender, EventArgs e)
         {
+            // Nothing to compile until a video has been loaded.
+            if (_movieFramesAmstrad == null)
+                return;
             // The timer is paused during generation and restored to its earlier state at the end.
             bool wasTimerEnabled = Timer1.Enabled;
             Timer1.Enabled = false;
             string pnt = vb.InputBox("Enter x (bytes), y (pixels) location (top left) to draw at:");
-            // Expects two comma-separated integers: x in bytes and y in pixel lines.
-            Point point = new Point(Convert.ToInt32(pnt.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)[0]), Convert.ToInt32(pnt.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)[1]));
+            // Expects two comma-separated integers: x in bytes and y in pixel lines. Cancel, which
+            // gives "", or any other text generates nothing.
+            string[] xy = pnt.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+            int x, y;
+            if (xy.Length < 2 || !int.TryParse(xy[0], out x) || !int.TryParse(xy[1], out y))
+            {
+                Timer1.Enabled = wasTimerEnabled;
+                return;
+            }
+            Point point = new Point(x, y);
             var screenLineAddrs = new List<int>();
             // Builds a table of 200 screen line addresses, 25 character rows of 8 pixel lines
             // each. Each pixel line within a row is 2048 bytes further on.
@@ -235,9 +246,10 @@ namespace TELBEVAN
                 for (int line = 0, loopTo1 = sprt.Height - 1; line <= loopTo1; line++)
                 {
                     var proposedBytes = sprt.GenerateLineScreenBytes(line);
-                    // point.Y plus the sprite height must stay within 200, or the table lookup
-                    // throws.
+                    // Lines past the 200 of the table are below the screen and are not drawn.
                     int idx = point.Y + line;
+                    if (idx >= screenLineAddrs.Count)
+                        break;
                     int addr = screenLineAddrs[idx] + point.X;
                     byte[] oldLine = null;
                     if (prevFrame is object)

@@ -121,28 +121,48 @@ public class CpcToolsTests
 
     static List<CPCSprite> frames(VideoFrm frm) => (List<CPCSprite>)typeof(VideoFrm).GetField("_movieFramesAmstrad", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(frm);
 
-    [Fact]
-    public void VideoCompilesToAPlayerOfDeltaFrames()
+    // The place typed (null: Cancel), and the addresses each frame writes; none for text that is
+    // not a place, which generates nothing.
+    [Theory]
+    [InlineData("2,9", "C852,C853,D052,D053")]
+    [InlineData("2,199", "FF82,FF83")]
+    [InlineData("2", null)]
+    [InlineData("x,y", null)]
+    [InlineData(null, null)]
+    public void VideoCompilesToAPlayerOfDeltaFrames(string place, string addresses)
     {
         var frm = openVideo(makeVideo());
         Assert.Equal(5, frames(frm).Count);
         Assert.True(frm.Timer1.Enabled);
+        // Before a video is loaded there is nothing to compile, and no place is asked for.
+        var empty = new VideoFrm();
+        Answer(f => AllControls(f).OfType<Button>().First(b => b.Text.Replace("&", "") == "Cancel").PerformClick());
+        empty.Show();
         string asm = null;
-        Answer(f => { ((VBInputBox)f).txtInput.Text = "2,9"; ((VBInputBox)f).btnOK.PerformClick(); }, readOutput(s => asm = s));
+        Action<Form> typePlace = f => { var box = (VBInputBox)f; box.txtInput.Text = place; (place == null ? box.btnCancel : box.btnOK).PerformClick(); };
+        Answer(new[] { typePlace, readOutput(s => asm = s) }.Take(addresses == null ? 1 : 2).ToArray());
 
+        Call(empty, "btnAssembly_Click", empty, EventArgs.Empty);
         Call(frm, "btnAssembly_Click", frm, EventArgs.Empty);
+        empty.Close();
+        Assert.True(frm.Timer1.Enabled);
         frm.Close();
+        if (addresses == null)
+        {
+            Assert.Null(asm);
+            return;
+        }
 
         // Each frame as "value:addresses>next frame". At x = 2 bytes, y = 9 lines, the rows start
-        // at &C852 (row 1 of the second character row) and &D052. Frame 2 repeats frame 1, so it
-        // writes nothing.
+        // at &C852 (row 1 of the second character row) and &D052; at y = 199, the screen's last
+        // line, only the first row is drawn. Frame 2 repeats frame 1, so it writes nothing.
         var summary = Regex.Split(asm, @"\r\n\.frame\d+").Skip(1).Select(f =>
             string.Join(";", Regex.Matches(f, @"ld a, &(\w+)((?:\r\nld \(&\w+\), a)*)").Cast<Match>().Select(m => m.Groups[1].Value + ":" + string.Join(",", Regex.Matches(m.Groups[2].Value, @"&(\w+)").Cast<Match>().Select(a => a.Groups[1].Value))))
             + ">" + Regex.Match(f, @"ld hl, (frame\d+)").Groups[1].Value);
         Assert.Equal(new[]
         {
-            "00:C852,C853,D052,D053>frame2", ">frame3", "F0:C852,C853,D052,D053>frame4",
-            "0F:C852,C853,D052,D053>frame5", "FF:C852,C853,D052,D053>frame1"
+            "00:" + addresses + ">frame2", ">frame3", "F0:" + addresses + ">frame4",
+            "0F:" + addresses + ">frame5", "FF:" + addresses + ">frame1"
         }, summary);
         // The player before the frames: its inks for the 4 pens of Mode 1, and a wait of 40 ms
         // between frames.
