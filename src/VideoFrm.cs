@@ -57,11 +57,14 @@ namespace TELBEVAN
                     Cursor.Current = Cursors.WaitCursor;
                     this.Refresh();
                     User.DirectShow.FrameGrabber fg = new User.DirectShow.FrameGrabber(OpenFileDialog1.FileName);
-                    _paramFrm = new VideoParamsFrm();
-                    _paramFrm.txtStartFrame.Text = "0";
-                    _paramFrm.txtEndFrame.Text = Convert.ToString(fg.FrameCount - 1);
-                    if (_paramFrm.ShowDialog() == DialogResult.OK)
+                    var paramFrm = new VideoParamsFrm();
+                    paramFrm.txtStartFrame.Text = "0";
+                    paramFrm.txtEndFrame.Text = Convert.ToString(fg.FrameCount - 1);
+                    if (paramFrm.ShowDialog() == DialogResult.OK)
                     {
+                        // Kept only on OK, so a cancelled dialog leaves the frames loaded before
+                        // and the values they were loaded with.
+                        _paramFrm = paramFrm;
                         _filePath = OpenFileDialog1.FileName;
                         _movieFramesOriginal = new List<Bitmap>();
                         _spriteHeight = Convert.ToInt32(_paramFrm.txtHeight.Text);
