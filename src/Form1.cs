@@ -467,6 +467,7 @@ namespace TELBEVAN
                         SpriteListView1.populateList(newSprite);
                     }
                 }
+                img.Dispose();
             }
         }
 

@@ -283,7 +283,7 @@ namespace TELBEVAN
                             {
                                 for (int y = 0, loopTo1 = Height - 1; y <= loopTo1; y++)
                                 {
-                                    var img = GetTile(x, y)?.GetImage(1);
+                                    using var img = GetTile(x, y)?.GetImage(1);
                                     if (img != null)
                                     {
                                         if (g is null)
@@ -293,20 +293,23 @@ namespace TELBEVAN
                                             // The background colour is only filled once a tile
                                             // with an image exists; a level with no images makes
                                             // no bitmap at all.
-                                            g.FillRectangle(new SolidBrush(BGColour), 0, 0, bmp.Width, bmp.Height);
+                                            using var brush = new SolidBrush(BGColour);
+                                            g.FillRectangle(brush, 0, 0, bmp.Width, bmp.Height);
                                         }
                                         g.DrawImage(img, x * img.Width, y * img.Height);
                                     }
                                 }
                             }
+                            g?.Dispose();
                             if (bmp != null)
                             {
-                                var svd = new SaveFileDialog();
+                                using var svd = new SaveFileDialog();
                                 svd.DefaultExt = "bmp";
                                 svd.AddExtension = true;
                                 svd.Filter = "BMP|*.bmp";
                                 if (svd.ShowDialog() == DialogResult.OK)
                                     bmp.Save(svd.FileName, System.Drawing.Imaging.ImageFormat.Bmp);
+                                bmp.Dispose();
                             }
                             else
                             {

@@ -62,7 +62,7 @@ namespace TELBEVAN
 
         public static string PageToString(string url, IDictionary<string, string> getData = null, IDictionary<string, string> headers = null)
         {
-            var w = new WebClient();            
+            using var w = new WebClient();            
        
             // With data, the fields are sent as a form-encoded POST body; without data, a plain
             // GET is made.

@@ -91,6 +91,15 @@ namespace TELBEVAN
 			Application.AddMessageFilter(_filter);
 		}
 
+		/// <summary>
+		/// The filter goes with the handle, so a disposed panel is not kept by it.
+		/// </summary>
+		protected override void OnHandleDestroyed(EventArgs e)
+		{
+			Application.RemoveMessageFilter(_filter);
+			base.OnHandleDestroyed(e);
+		}
+
 		private int WM_MOUSEWHEEL;
 		private CompanyUtils.Forms.ScrollPanelMessageFilter _filter;
 
