@@ -110,9 +110,10 @@ namespace TELBEVAN
 				byte mostCommonInk = PenColours.Where(kvp => kvp.Value.Colour.ToArgb() == colorTable.First().ToArgb()).Select(kvp => kvp.Key).First();
 				SpriteSet.Current.Inks[2] = SpriteSet.Current.Inks[mostCommonInk];
 				SpriteSet.Current.Inks[mostCommonInk] = tmp;
-				// This loop overwrites Inks 0 to 15 in order of colour frequency, which replaces
-				// the swap just made. Only min(16, number of colours) entries change.
-				for (int i=0; i <= System.Math.Min(15,colorTable.Count()-1); ++i) { SpriteSet.Current.Inks[i] = (byte)SpriteSet.Current.Palette.Select(col => col.ToArgb()).IndexOf(colorTable[i].ToArgb()); }
+				// This loop sets the inks in order of colour frequency, keeping the most common in
+				// ink 2 as the swap just made; the third most common takes ink 0. Only min(16,
+				// number of colours) entries change.
+				for (int i=0; i <= System.Math.Min(15,colorTable.Count()-1); ++i) { SpriteSet.Current.Inks[i == 0 ? 2 : i == 2 ? 0 : i] = (byte)SpriteSet.Current.Palette.Select(col => col.ToArgb()).IndexOf(colorTable[i].ToArgb()); }
 			}
 
 			// Break the image into blocks of AttributeBlockSize

@@ -159,18 +159,24 @@ public class ImageImportTests
         Assert.True(pensUsed() > 1);
     }
 
-    [Fact]
-    public void LettingThePictureChangeTheInksIsUndoneByCancel()
+    // White is the commonest colour, then yellow, then red. On the CPC they take inks 0, 1 and 2
+    // (palette 26, 24 and 6); on the C64 white takes ink 2, the background of every block
+    // (palette 1), yellow ink 1 (7) and red ink 0 (2).
+    [Theory]
+    [InlineData("CPC sprite", new byte[] { 26, 24, 6 }, new byte[] { 0, 0, 0, 0, 1, 1, 1, 2 })]
+    [InlineData("C64 bitmap", new byte[] { 2, 7, 1 }, new byte[] { 2, 2, 2, 2, 1, 1, 1, 0 })]
+    public void LettingThePictureChangeTheInksIsUndoneByCancel(string kind, byte[] newInks, byte[] row)
     {
-        var set = new AmstradSpriteSet();
-        var spr = new CPCSprite(8, 8);
+        SpriteSet set = kind == "CPC sprite" ? new AmstradSpriteSet() : new C64SpriteSet();
+        SpriteBase spr = kind == "CPC sprite" ? new CPCSprite(8, 8) : new C64BitmapMC(8, 8);
+        Color yellow = kind == "CPC sprite" ? Color.Yellow : Color.FromArgb(191, 206, 114);
+        Color red = kind == "CPC sprite" ? Color.Red : Color.FromArgb(136, 57, 50);
         var inks = set.Inks.ToArray();
-        using var frm = new ImageImportFrm(Bands(8, 8, Color.White, Color.White, Color.Yellow), SpriteSet.Current, spr);
+        using var frm = new ImageImportFrm(Bands(8, 8, Color.White, Color.White, Color.White, Color.White, yellow, yellow, yellow, red), SpriteSet.Current, spr);
 
         frm.chkOptimizePalette.Checked = true;
-        // White (palette 26) is the commonest colour, then yellow (24), so they take inks 0 and 1.
-        Assert.Equal(new byte[] { 26, 24 }, set.Inks.Take(2));
-        Assert.Equal(new byte[] { 0, 0, 0, 0, 0, 0, 1, 1 }, Row(spr, 0));
+        Assert.Equal(newInks, set.Inks.Take(3));
+        Assert.Equal(row, Row(spr, 0));
 
         Call(frm.btnCancel, "OnClick", EventArgs.Empty);
         Assert.Equal(inks, set.Inks);
