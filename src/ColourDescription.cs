@@ -48,6 +48,15 @@ namespace TELBEVAN
 			return ((IEquatable<ColourDescription>)this).Equals(obj as ColourDescription);
 		}
 
+		/// <summary>
+		/// Only the colour is hashed, as descriptions that differ in case or width still compare
+		/// equal.
+		/// </summary>
+		public override int GetHashCode()
+		{
+			return Colour.GetHashCode();
+		}
+
 		bool IEquatable<ColourDescription>.Equals(ColourDescription other)
 		{
 			// Null descriptions count as empty, and case, kana type and width are ignored under
