@@ -308,7 +308,7 @@ namespace TELBEVAN
 		public InkSelectPlus(SpriteSet aSpriteSet) : base()
 		{
 			InitializeComponent();
-			_spriteSet = AmstradSpriteSet.Current;
+			_spriteSet = (AmstradSpriteSet)aSpriteSet;
 			buildInksList();
 			// This snapshot lets Cancel undo colour edits. It assumes PlusInks holds at least 16
 			// entries, and Array.Copy throws if it holds fewer.
