@@ -128,7 +128,7 @@ public class SpriteSetTests
     }
 
     [Theory]
-    [InlineData("Basic", "5000 REM Ship\r\n5010 DATA 128 REM line 0")]
+    [InlineData("Basic", "5000 REM Ship\r\n5010 DATA 128:REM line 0")]
     [InlineData("Maxam/WinAPE assembler", ".Ship\r\ndefb &80; line 0")]
     [InlineData("SDCC/ASZ80 assembler", "Ship::\r\n.db 0x80; line 0")]
     [InlineData("CPCRSLib inline assembler", "._Ship\r\ndefb $80")]

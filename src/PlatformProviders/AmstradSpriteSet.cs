@@ -443,13 +443,14 @@ namespace TELBEVAN.PlatformProviders
             public override void FormatLine(IEnumerable<byte> bytes, int lineNum, StringBuilder sb)
             {
                 // A DATA statement holds at most 10 decimal values. A longer chunk spans several
-                // numbered lines, each tagged with the same source line.
+                // numbered lines, each tagged with the same source line in a REM after a colon, as
+                // a DATA item runs to the next comma, colon or line end.
                 var groups = bytes.Select(b => b.ToString()).Partition(MAX_BYTES_PER_LINE).Select(b => b).ToList();
 
                 foreach (var line in groups)
                 {
                     sb.Append("\r\n" + this._lineNum + " DATA ");
-                    sb.Append(line.JoinWithCommas(",") + " REM line " + lineNum);
+                    sb.Append(line.JoinWithCommas(",") + ":REM line " + lineNum);
                     lineNumInc();
                 }
             }
