@@ -102,14 +102,14 @@ namespace TELBEVAN
 
             List<byte> penidxs = (from b in pix
                                   where b != 255
-                                  select b).Distinct().OrderByDescending(b => b).ToList();
+                                  select b).Distinct().OrderByDescending(b => b).DefaultIfEmpty((byte)0).ToList();
 
             if (penidxs.Count > 1)
                 return new AttribueInfo() { Background = penidxs[1], Foreground = penidxs[0] };
 
             // With a single pen the foreground is the next pen up so the pair still differs, and
             // it wraps inside its brightness half: 7 becomes 0, 15 becomes 8. An all-transparent
-            // cell leaves penidxs empty and indexing it throws.
+            // cell counts as a cell of pen 0.
             byte fg = (byte)(penidxs[0] + 1);
             if (fg == 8)
                 fg = 0;

@@ -149,12 +149,16 @@ public class SpriteKindTests
     public void SpectrumSpritePixelsFollowTheInkOfTheirCellsAttribute()
     {
         new SpectrumSpriteSet();
-        var spr = new SpectrumSprite(16, 8);
+        var spr = new SpectrumSprite(24, 8);
         bool refresh = false;
         spr.SetPixel(9, 0, 4, ref refresh);                    // green in the second cell, the rest black
-        // Black alone is its cell's paper under ink 1, so none of its pixels is set.
-        Assert.Equal(new byte[] { 0x00, 0x40 }, spr.GenerateLineScreenBytes(0));
-        Assert.Equal(new byte[] { 0x01, 0x04 }, spr.GenerateAttributeBlockBytes()["Attributes"].Single());
+        for (int x = 16; x < 24; x++)                          // but the third cell is all transparent
+            for (int y = 0; y < 8; y++)
+                spr.SetPixel(x, y, 255, ref refresh);
+        // Black alone is its cell's paper under ink 1, so none of its pixels is set; a transparent
+        // cell gets the same attribute.
+        Assert.Equal(new byte[] { 0x00, 0x40, 0x00 }, spr.GenerateLineScreenBytes(0));
+        Assert.Equal(new byte[] { 0x01, 0x04, 0x01 }, spr.GenerateAttributeBlockBytes()["Attributes"].Single());
     }
 
     [Fact]
