@@ -247,6 +247,9 @@ namespace TELBEVAN
 			this.Width = newWidth;
 			this.Height = newHeight;
 			this.pixels = newSprite.pixels;
+			// Undo and redo snapshots hold the old size, so they cannot be restored any more.
+			_undoPixels.Clear();
+			_redoPixels.Clear();
 			_version++;
 		}
 

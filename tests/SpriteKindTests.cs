@@ -97,6 +97,9 @@ public class SpriteKindTests
     {
         new C64SpriteSet();
         var spr = new C64BitmapMC(8, 8) { Name = "Sprite1" };
+        bool refresh = false;
+        spr.SetPixel(0, 1, 1, ref refresh);
+        spr.FlipVertical();                                    // an edit to undo: pen 1 moves to row 6
         var answers = new List<Action<Form>> { f =>
         {
             var frm = (newSpriteC64Frm)f;
@@ -110,6 +113,8 @@ public class SpriteKindTests
             answers.Add(Reply(answer)); // only shrinking asks
         Answer(answers.ToArray());
         spr.ShowEditForm();
+        spr.Undo();                                            // a resize leaves the flip nothing to undo
+        Assert.Equal(expectedWidth == 8 ? 0 : 1, spr.GetPixel(0, 6));
         Assert.Equal(expectedWidth, spr.Width);
         Assert.Equal(expectedName, spr.Name);
         Assert.Equal(expectedName == "Renamed", spr.GenerateHorizontalMirror);
