@@ -766,7 +766,9 @@ namespace TELBEVAN
 			Color closestColour = Color.Black;
 			foreach (var c in colours)
 			{
-				var h = Math.Pow(c.GetHue() - hue, 2);
+				// Hue is an angle, so the difference goes the shorter way round: 359 and 1 are 2 apart.
+				var dh = Math.Abs(c.GetHue() - hue);
+				var h = Math.Pow(Math.Min(dh, 360 - dh), 2);
 				var s = Math.Pow(c.GetSaturation() - sat, 2);
 				var l = Math.Pow(c.GetBrightness() - lum, 2);
 
