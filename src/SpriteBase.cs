@@ -271,15 +271,18 @@ namespace TELBEVAN
 					if (this[null].Any(px => px.Ink == 255))
 						_rotateBgCol = Color.Transparent;
 					else
-						_rotateBgCol = System.Linq.Enumerable.First<Color>(Extensions.ColorTableMostCommonFirst((System.Drawing.Bitmap)sprBitmap.Clone(), null, false));
+						using (var copy = (System.Drawing.Bitmap)sprBitmap.Clone())
+							_rotateBgCol = System.Linq.Enumerable.First<Color>(Extensions.ColorTableMostCommonFirst(copy, null, false));
 				}
 			}
 			System.Drawing.Color bgCol = _rotateBgCol;
 
 			// http://stackoverflow.com/questions/89013/transparent-backgrounds-and-antialiasing-with-system-drawing
 
-			sprBitmap = (Extensions.RotateImage(sprBitmap, rotationDegs, bgCol, opts)); // you can try Color.Transparent too           
-			sprBitmap = (Bitmap)Extensions.Resize(sprBitmap, this.Width, this.Height, antiAlias);
+			var rotated = (Extensions.RotateImage(sprBitmap, rotationDegs, bgCol, opts)); // you can try Color.Transparent too           
+			sprBitmap.Dispose();
+			sprBitmap = (Bitmap)Extensions.Resize(rotated, this.Width, this.Height, antiAlias);
+			rotated.Dispose();
 
 			// dither based on matched colours here
 			var newSprite = (SpriteBase)this.MakeCopy(false);
@@ -303,6 +306,7 @@ namespace TELBEVAN
 					}
 				}
 			}
+			sprBitmap.Dispose();
 			return newSprite;
 		}
 
@@ -621,6 +625,8 @@ namespace TELBEVAN
 					{
 						img.Save(saveDlg.FileName, ImageFormat.Bmp);
 					}
+					saveDlg.Dispose();
+					img.Dispose();
 					return false;
 				};
 
@@ -723,7 +729,8 @@ namespace TELBEVAN
 						dictColours.TryGetValue(b, out ink);
 						if (ink != null)
 						{
-							g.FillRectangle(new SolidBrush(ink.Colour), checked(x * scaleFactor*aspectRatio), checked(y * scaleFactor), scaleFactor * aspectRatio, scaleFactor);
+							using (var brush = new SolidBrush(ink.Colour))
+								g.FillRectangle(brush, checked(x * scaleFactor*aspectRatio), checked(y * scaleFactor), scaleFactor * aspectRatio, scaleFactor);
 						}
 					}
 				}
@@ -743,10 +750,12 @@ namespace TELBEVAN
 				// The whole picture is scaled into the new size (the source-rectangle form leaves one
 				// dimension unscaled under Mono's drawing library when the other already matches).
 				imgGraph.DrawImage(img, new Rectangle(0, 0, w, h));
+				imgGraph.Dispose();
 				var f = new Form();
 				var pb = new PictureBox();
 				pb.Image = newimg;
 				f.Controls.Add(pb);
+				f.Dispose();
 				return newimg;
 			}
 			else
