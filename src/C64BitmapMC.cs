@@ -106,8 +106,9 @@ namespace TELBEVAN
 				// Reording the inks in the colour map so that the most abundant becomes ink 2
 				Color[] colorTable = aBMP.ColorTableMostCommonFirst(SpriteSet.Current.Palette.ToArray(), true);
 				byte tmp = SpriteSet.Current.Inks[2];
-				// First() throws if the most common colour matches no pen colour.
-				byte mostCommonInk = PenColours.Where(kvp => kvp.Value.Colour.ToArgb() == colorTable.First().ToArgb()).Select(kvp => kvp.Key).First();
+				// A most common colour that no pen shows gives pen 0, so inks 0 and 2 swap, and the
+				// loop below puts that colour in ink 2.
+				byte mostCommonInk = PenColours.Where(kvp => kvp.Value.Colour.ToArgb() == colorTable.First().ToArgb()).Select(kvp => kvp.Key).FirstOrDefault();
 				SpriteSet.Current.Inks[2] = SpriteSet.Current.Inks[mostCommonInk];
 				SpriteSet.Current.Inks[mostCommonInk] = tmp;
 				// This loop sets the inks in order of colour frequency, keeping the most common in
