@@ -103,9 +103,9 @@ namespace TELBEVAN
 
 			// A click without movement raises no event, because only MouseMove sets _currentRect.
 			if (_startPoint.HasValue && _currentRect.HasValue) {
-				if (SizeMode == PictureBoxSizeMode.StretchImage) {
+				if (SizeMode == PictureBoxSizeMode.StretchImage && Image != null) {
 					// Maps control pixels to image pixels. A 200-wide image in a 100-wide box
-					// gives 2.0. In other size modes the rectangle stays in control pixels.
+					// gives 2.0. In other size modes or with no image it stays in control pixels.
 					double xratio = (double)Image.Width / Width;
 					double yratio = (double)Image.Height / Height;
 					_currentRect = _currentRect.Value.Scale(xratio, yratio);
@@ -120,6 +120,9 @@ namespace TELBEVAN
 				_startPoint = default(Point?);
 				_currentRect = default(Rectangle?);
 				this.Refresh();
+			} else {
+				// A click without movement ends the drag too, so no band follows the pointer.
+				_startPoint = default(Point?);
 			}
 		}
 		

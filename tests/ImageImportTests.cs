@@ -125,6 +125,31 @@ public class ImageImportTests
         Assert.Equal(new byte[] { 0, 0, 0, 0, 6, 6, 6, 6 }, Row(spr, 4));
     }
 
+    [Fact]
+    public void ACropNeedsADragAndABoxWithNoPictureKeepsItsPixels()
+    {
+        new AmstradSpriteSet();
+        var spr = new CPCSprite(8, 8);
+        using var frm = new ImageImportFrm(Bands(16, 16, Color.Black, Color.Red), SpriteSet.Current, spr);
+        var box = frm.PictureBox1;
+        // A click, a move with no button held, then a click: nothing is cropped.
+        Call(box, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        Call(box, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
+        Call(box, "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, box.Width / 2, box.Height, 0));
+        Call(box, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, box.Width / 2, box.Height, 0));
+        Call(box, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, box.Width / 2, box.Height, 0));
+        Assert.False(frm.btnRemoveCrop.Enabled);
+        Assert.Equal(new byte[] { 0, 0, 0, 0, 6, 6, 6, 6 }, Row(spr, 4));
+
+        var empty = new PictureBoxCroppable { SizeMode = PictureBoxSizeMode.StretchImage, Size = new Size(100, 100) };
+        var crops = new List<Rectangle>();
+        empty.Cropped += crops.Add;
+        Call(empty, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+        Call(empty, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, 30, 40, 0));
+        Call(empty, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 30, 40, 0));
+        Assert.Equal(new[] { new Rectangle(10, 10, 20, 30) }, crops);
+    }
+
     [Theory]
     [InlineData("brightness", 255, 15)]
     [InlineData("contrast", -127, 7)]
