@@ -186,7 +186,7 @@ public class SpriteKindTests
         var set = new AmstradSpriteSet();
         SpriteBase a = new CPCSprite(8, 8);
         var b = (SpriteBase)a.MakeCopy(false);
-        var c = (SpriteBase)a.MakeCopy(false);
+        SpriteBase c = new CPCLoadingScreen(EMode.Mode0);     // not a CPCSprite
         set.ImageList.AddRange(new[] { a, b, c });
 
         var frm = new AnimationFrm();
