@@ -614,18 +614,18 @@ namespace TELBEVAN
         {
             // remove existing menu items, except for the labels and the 'select image file'/toggle buttons...
             int firstMenu = -1;
+            // the new token below stops a build still under way, whose items are already removed,
+            // so then every sprite is listed anew
+            if (_menuBuildPending)
+                justThisSprite = null;
             if (justThisSprite is null)
             {
                 // remove all up to a certain value
                 while (menuBackgroundImgSelect.DropDownItems.Count > 4)
                     menuBackgroundImgSelect.DropDownItems.RemoveAt(4);
-                _menuFullBuildPending = true;
             }
             else
             {
-                // a full rebuild still under way lists this sprite too; a new token would stop it
-                if (_menuFullBuildPending)
-                    return;
                 // remove just the sprite in question, and remember its index
                 var spritemenu = menuBackgroundImgSelect.DropDownItems.Cast<ToolStripItem>().FirstOrDefault(tsi => tsi.Tag == justThisSprite);
                 firstMenu = menuBackgroundImgSelect.DropDownItems.IndexOf(spritemenu);
@@ -635,6 +635,7 @@ namespace TELBEVAN
 
             // each call gets a new token, so workers started by earlier calls stop adding items
             _menuBuildToken = new object();
+            _menuBuildPending = true;
             var bw = new System.ComponentModel.BackgroundWorker();
             ToolStripButton btn = null;
             object token = _menuBuildToken;
@@ -681,7 +682,7 @@ namespace TELBEVAN
              {
                  if (_menuBuildToken == token)
                  {
-                     _menuFullBuildPending = false;
+                     _menuBuildPending = false;
                      foreach (var menuItem in btns)
                      {
                          if (firstMenu > 0)
@@ -770,6 +771,6 @@ namespace TELBEVAN
         private SpriteBase _backgroundImgSprite;
         private Image _hiddenBackgroundImage;
         private object _menuBuildToken;
-        private bool _menuFullBuildPending;
+        private bool _menuBuildPending;
     }
 }

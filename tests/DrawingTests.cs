@@ -204,6 +204,13 @@ public class DrawingTests : IDisposable
             Application.DoEvents();
             System.Threading.Thread.Sleep(10);
         }
+        // Two editors refresh their entries one right after the other: both entries come back.
+        var eds = ((IEnumerable<SpriteEditor>)Get(des, "_spriteEditors")).ToList();
+        Raise(eds[0], "RefreshPreview");
+        Raise(eds[1], "RefreshPreview");
+        for (int i = 0; i < 200 && menu.DropDownItems.Count < 7; i++, System.Threading.Thread.Sleep(10))
+            Application.DoEvents();
+        Assert.Equal(sprites, menu.DropDownItems.Cast<ToolStripItem>().Skip(4).Select(item => item.Tag));
         menu.DropDownItems.Cast<ToolStripItem>().First(item => item.Tag == sprites[2]).PerformClick();
         Assert.NotNull(tbl.BackgroundImage);
         var mode = Editor(des).TransparencyMode;
