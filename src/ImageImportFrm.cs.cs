@@ -49,15 +49,22 @@ namespace TELBEVAN
                 //Adjust contrast
                 int contrastVal = trackContrast.Value == 1 ? 0 : trackContrast.Value;
                 AForge.Imaging.Filters.ContrastCorrection filter = new AForge.Imaging.Filters.ContrastCorrection(contrastVal);
+                var thumb = img;
                 img = filter.Apply(img);
+                // The thumbnail is the source itself when the sizes already match.
+                if (thumb != _bmp)
+                    thumb.Dispose();
 
                 //Adjust Brightness
                 AForge.Imaging.Filters.BrightnessCorrection brightFilter = new AForge.Imaging.Filters.BrightnessCorrection(trackBrightness.Value);
-                img = brightFilter.Apply(img);
+                using (var contrasted = img)
+                    img = brightFilter.Apply(contrasted);
 
                 // The preview is given a copy, so the crop scale below is computed from the
                 // thumbnail size, not the source size.
+                var shown = PictureBox1.Image;
                 PictureBox1.Image = new Bitmap(img);
+                shown?.Dispose();
 
                 var parameters = new ImageImportParameters();
                 parameters.DitherSize = trackDitherSize.Value;
@@ -70,6 +77,7 @@ namespace TELBEVAN
                 // This writes into the live sprite on every change; only Cancel's ink restore
                 // undoes the palette side.
                 _sprite.ImportImage(img, parameters, chkOptimizePalette.Checked);
+                img.Dispose();
                 SpriteEditor1.Refresh();
 
             }
