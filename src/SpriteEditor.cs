@@ -146,8 +146,9 @@ namespace TELBEVAN
 				{
 					// Forces a paint onto a throwaway 1x1 bitmap only to fill _drawnSize. If no
 					// sprite or SpriteSet.Current is set, OnPaint returns early and .Value throws.
-					Graphics graphics = Graphics.FromImage((Image)new Bitmap(1, 1, PixelFormat.Format32bppArgb));
-					InvokePaint(this, new PaintEventArgs(graphics, new Rectangle(0, 0, 1, 1)));
+					using (Bitmap bitmap = new Bitmap(1, 1, PixelFormat.Format32bppArgb))
+					using (Graphics graphics = Graphics.FromImage((Image)bitmap))
+						InvokePaint(this, new PaintEventArgs(graphics, new Rectangle(0, 0, 1, 1)));
 				}
 				return _drawnSize.Value;
 			}
@@ -501,8 +502,8 @@ namespace TELBEVAN
 			// With a background image behind, cells are drawn at alpha 160 so it shows through,
 			// except in Composition mode.
 			int num = (hasBackground ? ((TransparencyMode == ETransparencyMode.Composition) ? 255 : 160) : 255);
-			// Ends up holding the X and Y of the bottom-right cell's origin, not its far edge. At
-			// 20 per cell on a 16-wide sprite, the width is 300.
+			// Ends up holding the right and bottom edges of the bottom-right cell. At 20 per cell on
+			// a 16-wide sprite, the width is 320.
 			_drawnSize = new Size(0, 0);
 			Dictionary<byte, ColourDescription> dictionary = Extensions.AsDictionary<byte, ColourDescription>(SelectedSprite.PenColours);
 			int num2 = _selectedSprite.Height - 1;
@@ -520,7 +521,7 @@ namespace TELBEVAN
 					Rectangle rectangle = new Rectangle(num6, num3, num7, num4);
 					if (i == _selectedSprite.Height - 1 && j == _selectedSprite.Width - 1)
 					{
-						_drawnSize = new Size(Math.Max(rectangle.X, _drawnSize.Value.Width), Math.Max(rectangle.Y, _drawnSize.Value.Height));
+						_drawnSize = new Size(Math.Max(rectangle.Right, _drawnSize.Value.Width), Math.Max(rectangle.Bottom, _drawnSize.Value.Height));
 					}
 					if (rectangle.IntersectsWith(e.ClipRectangle))
 					{
@@ -546,6 +547,7 @@ namespace TELBEVAN
 							{
 								HatchBrush val = new HatchBrush(HatchStyle.LargeCheckerBoard, Color.FromArgb(num, My.MySettingsProperty.Settings.TransparentColour), Color.FromArgb(num, Color.White));
 								e.Graphics.FillRectangle((Brush)val, rectangle);
+								val.Dispose();
 							}
 						}
 						else
@@ -564,6 +566,7 @@ namespace TELBEVAN
 					// DrawMinorGridlineY selects a 2-pixel line instead of a 1-pixel one.
 					Pen val4 = new Pen((Brush)Brushes.DarkKhaki, (float)((!_selectedSprite.DrawMinorGridlineY(i)) ? 1 : 2));
 					e.Graphics.DrawLine(val4, 0f, (float)((float)i * PixHeight), (float)((float)pixWidth * (float)_selectedSprite.Width), (float)((float)i * PixHeight));
+					val4.Dispose();
 				}
 			}
 			if (!flag)
@@ -577,6 +580,7 @@ namespace TELBEVAN
 				{
 					Pen val5 = new Pen((Brush)Brushes.DarkKhaki, (float)((!_selectedSprite.DrawMinorGridlineX(k)) ? 1 : 2));
 					e.Graphics.DrawLine(val5, (float)((float)k * pixWidth), 0f, (float)((float)k * pixWidth), (float)(PixHeight * (float)_selectedSprite.Height));
+					val5.Dispose();
 				}
 			}
 		}
@@ -703,6 +707,9 @@ namespace TELBEVAN
 							val2.DrawRectangle(val3, rectangle);
 						}
 					}
+					val3.Dispose();
+					val2.Dispose();
+					_lineOverlay?.Dispose();
 					_lineOverlay = val;
 					Invalidate();
 					return;
