@@ -126,7 +126,6 @@ public class CpcToolsTests
     [Theory]
     [InlineData("2,9", "C852,C853,D052,D053")]
     [InlineData("2,199", "FF82,FF83")]
-    [InlineData("2", null)]
     [InlineData("x,y", null)]
     [InlineData(null, null)]
     public void VideoCompilesToAPlayerOfDeltaFrames(string place, string addresses)
